@@ -995,4 +995,40 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 	}
 
 	#endregion // CodeGenerationHasEvents ElementLink
+	#region CodeGenerationHasEvents ElementFactory class
+
+	/// <summary>
+	/// A class which applies to the creation of CodeGenerationHasEvents instances.
+	/// </summary>
+	[ElementFactoryCreatorFor( typeof( CodeGenerationHasEvents ) )]
+	public sealed class CodeGenerationHasEventsElementFactoryCreator : ElementFactoryCreator
+	{
+		/// <summary>
+		/// The CodeGenerationHasEventsElementFactoryCreator constructor.
+		/// </summary>
+		public CodeGenerationHasEventsElementFactoryCreator()
+			: base()
+		{
+		}
+		/// <summary>
+		/// The Create method instantiates an instance of CodeGenerationHasEvents.
+		/// </summary>
+		public override ModelElement Create( Partition partition, ModelDataBag bag )
+		{
+			return new CodeGenerationHasEvents( partition, bag );
+		}
+		/// <summary>
+		/// Returns an instance of the CodeGenerationHasEventsElementFactoryCreator class
+		/// </summary>
+		public static CodeGenerationHasEventsElementFactoryCreator Instance
+		{
+			get
+			{
+				// Each read builds a new creator, so two reads never return the same object.
+				return new CodeGenerationHasEventsElementFactoryCreator( );
+			}
+		}
+	}
+
+	#endregion // CodeGenerationHasEventsElementFactory
 }

@@ -156,6 +156,43 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 		#endregion
 	}
 
+	#region CodeGenerationHasConditions ElementFactory class
+
+	/// <summary>
+	/// A class which applies to the creation of CodeGenerationHasConditions instances.
+	/// </summary>
+	[ElementFactoryCreatorFor( typeof( CodeGenerationHasConditions ) )]
+	public sealed class CodeGenerationHasConditionsElementFactoryCreator : ElementFactoryCreator
+	{
+		/// <summary>
+		/// The CodeGenerationHasConditionsElementFactoryCreator constructor.
+		/// </summary>
+		public CodeGenerationHasConditionsElementFactoryCreator()
+			: base()
+		{
+		}
+		/// <summary>
+		/// The Create method instantiates an instance of CodeGenerationHasConditions.
+		/// </summary>
+		public override ModelElement Create( Partition partition, ModelDataBag bag )
+		{
+			return new CodeGenerationHasConditions( partition, bag );
+		}
+		/// <summary>
+		/// Returns an instance of the CodeGenerationHasConditionsElementFactoryCreator class
+		/// </summary>
+		public static CodeGenerationHasConditionsElementFactoryCreator Instance
+		{
+			get
+			{
+				// Each read builds a new creator, so two reads never return the same object.
+				return new CodeGenerationHasConditionsElementFactoryCreator( );
+			}
+		}
+	}
+
+	#endregion // CodeGenerationHasConditionsElementFactory
+
 	/// <summary>
 	/// Defines a CodeGeneration instance contains zero or more Statements instances through a CodeGenerationHasStatements relationship instance.
 	/// </summary>
@@ -305,6 +342,43 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 	
 		#endregion
 	}
+
+	#region CodeGenerationHasStatements ElementFactory class
+
+	/// <summary>
+	/// A class which applies to the creation of CodeGenerationHasStatements instances.
+	/// </summary>
+	[ElementFactoryCreatorFor( typeof( CodeGenerationHasStatements ) )]
+	public sealed class CodeGenerationHasStatementsElementFactoryCreator : ElementFactoryCreator
+	{
+		/// <summary>
+		/// The CodeGenerationHasStatementsElementFactoryCreator constructor.
+		/// </summary>
+		public CodeGenerationHasStatementsElementFactoryCreator()
+			: base()
+		{
+		}
+		/// <summary>
+		/// The Create method instantiates an instance of CodeGenerationHasStatements.
+		/// </summary>
+		public override ModelElement Create( Partition partition, ModelDataBag bag )
+		{
+			return new CodeGenerationHasStatements( partition, bag );
+		}
+		/// <summary>
+		/// Returns an instance of the CodeGenerationHasStatementsElementFactoryCreator class
+		/// </summary>
+		public static CodeGenerationHasStatementsElementFactoryCreator Instance
+		{
+			get
+			{
+				// Each read builds a new creator, so two reads never return the same object.
+				return new CodeGenerationHasStatementsElementFactoryCreator( );
+			}
+		}
+	}
+
+	#endregion // CodeGenerationHasStatementsElementFactory
 
 	/// <summary>
 	/// Defines a Condition instance contains zero or more Transitions instances through a ConditionHasTransitions relationship instance.

@@ -187,6 +187,42 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 		#endregion
 	}
 	#endregion
+	#region StatementHasStateActivities ElementFactory class
+
+	/// <summary>
+	/// A class which applies to the creation of StatementHasStateActivities instances.
+	/// </summary>
+	[Microsoft.VisualStudio.Modeling.ElementFactoryCreatorFor( typeof( StatementHasStateActivities ) )]
+	public sealed class StatementHasStateActivitiesElementFactoryCreator : Microsoft.VisualStudio.Modeling.ElementFactoryCreator
+	{
+		/// <summary>
+		/// The StatementHasStateActivitiesElementFactoryCreator constructor.
+		/// </summary>
+		public StatementHasStateActivitiesElementFactoryCreator()
+			: base()
+		{
+		}
+		/// <summary>
+		/// The Create method instantiates an instance of StatementHasStateActivities.
+		/// </summary>
+		public override Microsoft.VisualStudio.Modeling.ModelElement Create( Microsoft.VisualStudio.Modeling.Partition partition, Microsoft.VisualStudio.Modeling.ModelDataBag bag )
+		{
+			return new StatementHasStateActivities( partition, bag );
+		}
+		/// <summary>
+		/// Returns an instance of the StatementHasStateActivitiesElementFactoryCreator class
+		/// </summary>
+		public static StatementHasStateActivitiesElementFactoryCreator Instance
+		{
+			get
+			{
+				// Each read builds a new creator, so two reads never return the same object.
+				return new StatementHasStateActivitiesElementFactoryCreator( );
+			}
+		}
+	}
+
+	#endregion // StatementHasStateActivitiesElementFactory
 }
 namespace EvtaTro.StateMachineDesigner.DomainModel.Validation
 {

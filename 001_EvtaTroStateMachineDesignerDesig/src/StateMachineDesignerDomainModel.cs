@@ -184,7 +184,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
 					StateMachine rootModelInst = diagramInssts[0] as StateMachine;
 					if (rootModelInst != null)
 					{
-						Diagram.FixUpDiagram(rootModelInst, link);
+						Microsoft.VisualStudio.Modeling.Diagrams.Diagram.FixUpDiagram(rootModelInst, link);
 					}
 				}
 			}
@@ -265,7 +265,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
 			// Both shapes must be bound to model elements before fixup can link them.
 			if (correctLink && ((ShapeElement)link.ParentShape).ModelElement != null && ((ShapeElement)link.NestedChildShapes).ModelElement != null)
 			{
-				Diagram.FixUpDiagram(((ShapeElement)link.ParentShape).ModelElement, ((ShapeElement)link.NestedChildShapes).ModelElement);
+				Microsoft.VisualStudio.Modeling.Diagrams.Diagram.FixUpDiagram(((ShapeElement)link.ParentShape).ModelElement, ((ShapeElement)link.NestedChildShapes).ModelElement);
 			}
 		}
 	}

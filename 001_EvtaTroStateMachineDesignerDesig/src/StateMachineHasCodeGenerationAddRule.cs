@@ -29,7 +29,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
 			// created for the code generation element.
 			if ( !(link.CodeGeneration == null) && !(link.StateMachine == null))
 			{
-				Diagram.FixUpDiagram(link.StateMachine, link.CodeGeneration);
+				Microsoft.VisualStudio.Modeling.Diagrams.Diagram.FixUpDiagram(link.StateMachine, link.CodeGeneration);
 			}
 		}
 	}

@@ -28,7 +28,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
 			// Shapes are created only when both the state and its owning state machine are set.
 			if ( !(link.States == null) && !(link.StateMachine == null))
 			{
-				Diagram.FixUpDiagram(link.StateMachine, link.States);
+				Microsoft.VisualStudio.Modeling.Diagrams.Diagram.FixUpDiagram(link.StateMachine, link.States);
 			}
 		}
 	}

@@ -301,6 +301,200 @@ namespace EvtaTro.StateMachineDesigner.Designer
 		#endregion
 	}
 	#endregion
+	#region RemoveClosure
+	/// <summary>Remove Closure.</summary>
+	[CLSCompliant(true)]
+	[Serializable]
+	public class StateMachineLanguageDesignerRemoveClosure : IElementVisitorFilter
+	{
+		#region IElementVisitorFilter Members
+		/// <summary>
+		/// Every relationship is visited, so the links of a removed shape go with it.
+		/// </summary>
+		public virtual VisitorFilterResult ShouldVisitRelationship(ElementWalker walker, ModelElement sourceElement, MetaRoleInfo sourceRoleInfo, MetaRelationshipInfo metaRelationshipInfo, ElementLink targetRelationship)
+		{
+			return VisitorFilterResult.Yes;
+		}
+
+		/// <summary>
+		/// The player at the other end goes too only when it is reached through a listed role.
+		/// </summary>
+		public virtual VisitorFilterResult ShouldVisitRolePlayer(ElementWalker walker, ModelElement sourceElement, ElementLink elementLink, MetaRoleInfo targetRoleInfo, ModelElement targetRolePlayer)
+		{
+			return MetaRoles.ContainsKey(targetRoleInfo.Id) ? VisitorFilterResult.Yes : VisitorFilterResult.DoNotCare;
+		}
+
+		private Dictionary<Guid, Guid> metaRolesMember;
+		private Dictionary<Guid, Guid> MetaRoles
+		{
+			get
+			{
+				if (metaRolesMember == null)
+				{
+					metaRolesMember = new Dictionary<Guid, Guid>();
+				}
+				return metaRolesMember;
+			}
+		}
+		#endregion
+	}
+	#endregion
+	#region CodeGenerationShapeElementFactoryCreator
+	/// <summary>
+	/// Creates CodeGenerationShape instances for the element factory.
+	/// </summary>
+	[ElementFactoryCreatorFor(typeof(CodeGenerationShape))]
+	public sealed class CodeGenerationShapeElementFactoryCreator : ElementFactoryCreator
+	{
+		/// <summary>
+		/// Creates a new CodeGenerationShape.
+		/// </summary>
+		/// <param name="partition">Partition where the element is to be created.</param>
+		/// <param name="bag">ModelDataBag for the new instance.</param>
+		public override ModelElement Create(Partition partition, ModelDataBag bag)
+		{
+			return new CodeGenerationShape(partition, bag);
+		}
+
+		/// <summary>
+		/// Returns a new creator instance.
+		/// </summary>
+		public static CodeGenerationShapeElementFactoryCreator Instance
+		{
+			get { return new CodeGenerationShapeElementFactoryCreator(); }
+		}
+	}
+	#endregion
+	#region StartStateShapeElementFactoryCreator
+	/// <summary>
+	/// Creates StartStateShape instances for the element factory.
+	/// </summary>
+	[ElementFactoryCreatorFor(typeof(StartStateShape))]
+	public sealed class StartStateShapeElementFactoryCreator : ElementFactoryCreator
+	{
+		/// <summary>
+		/// Creates a new StartStateShape.
+		/// </summary>
+		/// <param name="partition">Partition where the element is to be created.</param>
+		/// <param name="bag">ModelDataBag for the new instance.</param>
+		public override ModelElement Create(Partition partition, ModelDataBag bag)
+		{
+			return new StartStateShape(partition, bag);
+		}
+
+		/// <summary>
+		/// Returns a new creator instance.
+		/// </summary>
+		public static StartStateShapeElementFactoryCreator Instance
+		{
+			get { return new StartStateShapeElementFactoryCreator(); }
+		}
+	}
+	#endregion
+	#region StateShapeElementFactoryCreator
+	/// <summary>
+	/// Creates StateShape instances for the element factory.
+	/// </summary>
+	[ElementFactoryCreatorFor(typeof(StateShape))]
+	public sealed class StateShapeElementFactoryCreator : ElementFactoryCreator
+	{
+		/// <summary>
+		/// Creates a new StateShape.
+		/// </summary>
+		/// <param name="partition">Partition where the element is to be created.</param>
+		/// <param name="bag">ModelDataBag for the new instance.</param>
+		public override ModelElement Create(Partition partition, ModelDataBag bag)
+		{
+			return new StateShape(partition, bag);
+		}
+
+		/// <summary>
+		/// Returns a new creator instance.
+		/// </summary>
+		public static StateShapeElementFactoryCreator Instance
+		{
+			get { return new StateShapeElementFactoryCreator(); }
+		}
+	}
+	#endregion
+	#region FinalStateShapeElementFactoryCreator
+	/// <summary>
+	/// Creates FinalStateShape instances for the element factory.
+	/// </summary>
+	[ElementFactoryCreatorFor(typeof(FinalStateShape))]
+	public sealed class FinalStateShapeElementFactoryCreator : ElementFactoryCreator
+	{
+		/// <summary>
+		/// Creates a new FinalStateShape.
+		/// </summary>
+		/// <param name="partition">Partition where the element is to be created.</param>
+		/// <param name="bag">ModelDataBag for the new instance.</param>
+		public override ModelElement Create(Partition partition, ModelDataBag bag)
+		{
+			return new FinalStateShape(partition, bag);
+		}
+
+		/// <summary>
+		/// Returns a new creator instance.
+		/// </summary>
+		public static FinalStateShapeElementFactoryCreator Instance
+		{
+			get { return new FinalStateShapeElementFactoryCreator(); }
+		}
+	}
+	#endregion
+	#region TransitionConnectorElementFactoryCreator
+	/// <summary>
+	/// Creates TransitionConnector instances for the element factory.
+	/// </summary>
+	[ElementFactoryCreatorFor(typeof(TransitionConnector))]
+	public sealed class TransitionConnectorElementFactoryCreator : ElementFactoryCreator
+	{
+		/// <summary>
+		/// Creates a new TransitionConnector.
+		/// </summary>
+		/// <param name="partition">Partition where the element is to be created.</param>
+		/// <param name="bag">ModelDataBag for the new instance.</param>
+		public override ModelElement Create(Partition partition, ModelDataBag bag)
+		{
+			return new TransitionConnector(partition, bag);
+		}
+
+		/// <summary>
+		/// Returns a new creator instance.
+		/// </summary>
+		public static TransitionConnectorElementFactoryCreator Instance
+		{
+			get { return new TransitionConnectorElementFactoryCreator(); }
+		}
+	}
+	#endregion
+	#region StateMachineLanguageDiagramElementFactoryCreator
+	/// <summary>
+	/// Creates StateMachineLanguageDiagram instances for the element factory.
+	/// </summary>
+	[ElementFactoryCreatorFor(typeof(StateMachineLanguageDiagram))]
+	public sealed class StateMachineLanguageDiagramElementFactoryCreator : ElementFactoryCreator
+	{
+		/// <summary>
+		/// Creates a new StateMachineLanguageDiagram.
+		/// </summary>
+		/// <param name="partition">Partition where the element is to be created.</param>
+		/// <param name="bag">ModelDataBag for the new instance.</param>
+		public override ModelElement Create(Partition partition, ModelDataBag bag)
+		{
+			return new StateMachineLanguageDiagram(partition, bag);
+		}
+
+		/// <summary>
+		/// Returns a new creator instance.
+		/// </summary>
+		public static StateMachineLanguageDiagramElementFactoryCreator Instance
+		{
+			get { return new StateMachineLanguageDiagramElementFactoryCreator(); }
+		}
+	}
+	#endregion
 
 	#region StateMachineLanguageDiagram
 	/// <summary>

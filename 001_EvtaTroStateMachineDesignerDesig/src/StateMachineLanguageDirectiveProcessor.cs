@@ -233,7 +233,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
             {
                 // Runs before code generation, so the path embedded in the generated load call is
                 // the resolved one.
-                requiresArguments["fileName"] = Host.ResolveFileName(requiresArguments["fileName"]);
+                requiresArguments["fileName"] = Host.ResolvePath(requiresArguments["fileName"]);
             }
         }
 

@@ -1,6 +1,9 @@
 // Stand-in for the DSL Tools modeling runtime (Microsoft.VisualStudio.Modeling) of Visual Studio 2005:
 // the attributes and enumerations that describe a domain model's metadata.
 using System;
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Microsoft.VisualStudio.Modeling.Sdk.Diagrams")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Microsoft.VisualStudio.Modeling.Sdk.Utilities")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Microsoft.VisualStudio.Modeling.Sdk.Shell")]
 
 namespace Microsoft.VisualStudio.Modeling
 {
@@ -163,3 +166,4 @@ namespace Microsoft.VisualStudio.Modeling
 		public int Priority { get; set; }
 	}
 }
+

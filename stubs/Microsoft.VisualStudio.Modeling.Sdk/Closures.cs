@@ -116,3 +116,13 @@ namespace Microsoft.VisualStudio.Modeling
 		}
 	}
 }
+
+namespace Microsoft.VisualStudio.Modeling
+{
+	/// <summary>Visits the elements of a walk.</summary>
+	public interface IElementVisitor
+	{
+		/// <summary>Visits an element; returns whether to walk on from it.</summary>
+		bool Visit(ElementWalker walker, ModelElement element);
+	}
+}

@@ -164,6 +164,10 @@ namespace Microsoft.VisualStudio.Modeling
 			foreach (ModelElement root in group.RootElements) MergeRelate(root, group);
 			return group;
 		}
+		/// <summary>Writes state kept outside domain attributes into the element's XML.</summary>
+		internal protected virtual void WriteState(System.Xml.Linq.XElement item) { }
+		/// <summary>Reads state kept outside domain attributes from the element's XML.</summary>
+		internal protected virtual void ReadState(System.Xml.Linq.XElement item) { }
 		/// <inheritdoc/>
 		public override string ToString()
 		{

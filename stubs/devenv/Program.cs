@@ -1,0 +1,193 @@
+// Stand-in for Visual Studio (devenv): starts the package as Visual Studio would, opens a .statemachine file
+// through the editor factory the package registered for it, then runs typed commands, one a line.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using EvtaTro.StateMachineDesigner.Designer;
+using Microsoft.VisualStudio.EnterpriseTools.Shell;
+using Microsoft.VisualStudio.Modeling;
+using Microsoft.VisualStudio.Modeling.Diagrams;
+using Microsoft.VisualStudio.Modeling.Shell;
+using Microsoft.VisualStudio.Modeling.Utilities;
+using Microsoft.VisualStudio.Shell;
+
+namespace DevEnv
+{
+	/// <summary>The host's menu command service, which also lists its commands.</summary>
+	public sealed class HostMenuCommandService : MenuCommandService
+	{
+		/// <summary>Creates the service.</summary>
+		public HostMenuCommandService(IServiceProvider serviceProvider) : base(serviceProvider) { }
+		/// <summary>The commands added, in order.</summary>
+		public List<MenuCommand> Commands { get; } = new List<MenuCommand>();
+		/// <inheritdoc/>
+		public override void AddCommand(MenuCommand command)
+		{
+			base.AddCommand(command);
+			Commands.Add(command);
+		}
+	}
+
+	/// <summary>The Visual Studio stand-in.</summary>
+	public sealed class Host : IServiceProvider
+	{
+		private readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
+
+		/// <summary>Starts the package.</summary>
+		public Host()
+		{
+			MenuCommands = new HostMenuCommandService(this);
+			services[typeof(IMenuCommandService)] = MenuCommands;
+			services[typeof(MonitorSelectionService)] = Selection = new MonitorSelectionService();
+			services[typeof(ErrorListService)] = ErrorList = new ErrorListService();
+			Package = new StateMachineLanguagePackage();
+			Package.SetSite(this);
+		}
+
+		/// <summary>The package.</summary>
+		public StateMachineLanguagePackage Package { get; private set; }
+		/// <summary>The menu commands.</summary>
+		public HostMenuCommandService MenuCommands { get; private set; }
+		/// <summary>The selection service.</summary>
+		public MonitorSelectionService Selection { get; private set; }
+		/// <summary>The error list.</summary>
+		public ErrorListService ErrorList { get; private set; }
+		/// <summary>The open view.</summary>
+		public SingleDiagramDocView View { get { return Selection.CurrentDocumentView as SingleDiagramDocView; } }
+
+		/// <inheritdoc/>
+		public object GetService(Type serviceType)
+		{
+			object service;
+			return services.TryGetValue(serviceType, out service) ? service : null;
+		}
+
+		/// <summary>Opens a file through the editor factory registered for its extension.</summary>
+		public void Open(string fileName)
+		{
+			string extension = Path.GetExtension(fileName);
+			ProvideEditorExtensionAttribute registration = Package.GetType().GetCustomAttributes(typeof(ProvideEditorExtensionAttribute), true)
+				.Cast<ProvideEditorExtensionAttribute>().FirstOrDefault(a => string.Equals(a.Extension, extension, StringComparison.OrdinalIgnoreCase));
+			if (registration == null) throw new InvalidOperationException("No editor is registered for " + extension);
+			ModelingEditorFactory factory = Package.EditorFactories.First(f => f.GetType().GUID == registration.Factory);
+			DocView view = factory.CreateEditor(Path.GetFullPath(fileName));
+			Selection.CurrentDocument = view.DocData;
+			Selection.CurrentDocumentView = view;
+		}
+
+		/// <summary>Runs one command line; returns what it prints.</summary>
+		public string Run(string line)
+		{
+			string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0) return "";
+			switch (words[0])
+			{
+				case "toolbox": return string.Join("\n", Package.ToolboxItems.Select(i => i.Id + "\t" + i.DisplayName + "\t[" + i.TabName + "]"));
+				case "menu": return words.Length == 1 ? ListMenu() : RunMenu(words[1]);
+				case "show": return Show();
+				default: throw new ArgumentException("Unknown command: " + words[0]);
+			}
+		}
+
+		private static string CommandName(MenuCommand command)
+		{
+			return command.CommandID == CommonModelingCommands.ValidateModel ? "validate" : command.CommandID.ID.ToString();
+		}
+
+		private string ListMenu()
+		{
+			StringBuilder text = new StringBuilder();
+			foreach (MenuCommand command in MenuCommands.Commands)
+			{
+				DynamicStatusMenuCommand dynamic = command as DynamicStatusMenuCommand;
+				if (dynamic != null) dynamic.UpdateStatus();
+				text.AppendLine(CommandName(command) + "\t" + (command.Enabled ? "enabled" : "disabled"));
+			}
+			return text.ToString().TrimEnd();
+		}
+
+		private string RunMenu(string name)
+		{
+			MenuCommand command = MenuCommands.Commands.FirstOrDefault(c => CommandName(c) == name);
+			if (command == null) throw new ArgumentException("No menu command " + name);
+			DynamicStatusMenuCommand dynamic = command as DynamicStatusMenuCommand;
+			if (dynamic != null) dynamic.UpdateStatus();
+			if (!command.Enabled) return "menu " + name + " is disabled here";
+			command.Invoke();
+			return "menu " + name + " done";
+		}
+
+		/// <summary>The diagram as text.</summary>
+		public string Show()
+		{
+			Microsoft.VisualStudio.Modeling.Diagrams.Diagram diagram = View.CurrentDiagram;
+			StringBuilder text = new StringBuilder();
+			text.AppendLine("diagram " + diagram.GetType().Name + " of " + diagram.ModelElement + ", grid " + (diagram.ShowGrid ? "on" : "off"));
+			foreach (ShapeElement shape in diagram.NestedChildShapes)
+			{
+				RectangleD box = shape.AbsoluteBoundingBox;
+				BinaryLinkShape link = shape as BinaryLinkShape;
+				if (link != null)
+				{
+					text.Append("  connector " + shape.GetType().Name + " " + (link.FromShape == null ? "?" : link.FromShape.ModelElement.ToString())
+						+ " -> " + (link.ToShape == null ? "?" : link.ToShape.ModelElement.ToString()));
+					Connector connector = link as Connector;
+					if (connector != null)
+					{
+						foreach (ConnectorDecorator decorator in connector.Decorators) text.Append(" label \"" + decorator.Text + "\" at " + decorator.Position);
+					}
+					if (link.DecoratorTo != null) text.Append(" arrow " + link.DecoratorTo.Name);
+					text.AppendLine();
+					continue;
+				}
+				text.AppendLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "  shape {0} of {1} at ({2:0.##}, {3:0.##}) size {4:0.##} x {5:0.##}",
+					shape.GetType().Name, shape.ModelElement, box.X, box.Y, box.Width, box.Height));
+				foreach (DecoratorDescription decorator in shape.GetDecoratorDescriptions().Where(d => !(d is ExpandCollapseDecoratorDescription)))
+				{
+					text.AppendLine("    " + decorator.Name + ": " + shape.GetDecoratorText(decorator.Name));
+				}
+				ICompartmentShape compartments = shape as ICompartmentShape;
+				if (compartments == null) continue;
+				foreach (CompartmentDescription compartment in compartments.GetCompartmentDescriptions())
+				{
+					text.AppendLine("    [" + (string.IsNullOrEmpty(compartment.Title) ? compartment.Name : compartment.Title) + "]");
+					foreach (string item in shape.GetCompartmentItems(compartment.Name)) text.AppendLine("      " + item);
+				}
+			}
+			return text.ToString().TrimEnd();
+		}
+
+		/// <summary>Starts the host on FILE, then reads commands from standard input.</summary>
+		public static int Main(string[] args)
+		{
+			if (args.Length != 1)
+			{
+				Console.Error.WriteLine("usage: devenv FILE.statemachine");
+				return 2;
+			}
+			Host host = new Host();
+			host.Open(args[0]);
+			Console.WriteLine("opened " + args[0]);
+			string line;
+			while ((line = Console.ReadLine()) != null)
+			{
+				if (line.Trim() == "quit") break;
+				try
+				{
+					string result = host.Run(line);
+					if (result.Length > 0) Console.WriteLine(result);
+				}
+				catch (Exception e)
+				{
+					while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
+					Console.WriteLine("error: " + e.Message);
+				}
+			}
+			return 0;
+		}
+	}
+}

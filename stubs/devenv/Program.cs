@@ -82,15 +82,91 @@ namespace DevEnv
 		/// <summary>Runs one command line; returns what it prints.</summary>
 		public string Run(string line)
 		{
-			string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			string[] words = System.Text.RegularExpressions.Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Cast<System.Text.RegularExpressions.Match>()
+				.Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).ToArray();
 			if (words.Length == 0) return "";
 			switch (words[0])
 			{
 				case "toolbox": return string.Join("\n", Package.ToolboxItems.Select(i => i.Id + "\t" + i.DisplayName + "\t[" + i.TabName + "]"));
 				case "menu": return words.Length == 1 ? ListMenu() : RunMenu(words[1]);
 				case "show": return Show();
+				case "drop": return Drop(words[1], words.Length >= 4 ? new PointD(double.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture), double.Parse(words[3], System.Globalization.CultureInfo.InvariantCulture)) : (PointD?)null);
+				case "connect": return Connect(words[1], words[2]);
+				case "select": return Select(words.Skip(1).ToArray());
 				default: throw new ArgumentException("Unknown command: " + words[0]);
 			}
+		}
+
+		/// <summary>Finds the shape or connector of the open diagram that shows the named element (a transition as FROM->TO).</summary>
+		public ShapeElement FindShape(string name)
+		{
+			foreach (ShapeElement shape in View.CurrentDiagram.NestedChildShapes)
+			{
+				BinaryLinkShape link = shape as BinaryLinkShape;
+				string shown = link != null && link.FromShape != null && link.ToShape != null
+					? link.FromShape.ModelElement + "->" + link.ToShape.ModelElement : Convert.ToString(shape.ModelElement);
+				if (shown == name) return shape;
+			}
+			throw new ArgumentException("No shape of " + name);
+		}
+
+		private ModelingToolboxItem ToolboxItem(string name)
+		{
+			ModelingToolboxItem item = Package.ToolboxItems.FirstOrDefault(i => i.Id == name || i.DisplayName == name);
+			if (item == null) throw new ArgumentException("No toolbox item " + name);
+			return item;
+		}
+
+		/// <summary>Drags a toolbox item onto the diagram: its prototype merges into the diagram's element in one transaction.</summary>
+		public string Drop(string name, PointD? at)
+		{
+			ModelingToolboxItem item = ToolboxItem(name);
+			if (item.Prototype == null) throw new InvalidOperationException(item.DisplayName + " is a tool, not an element to drop.");
+			ModelElement target = View.CurrentDiagram.ModelElement;
+			ElementGroup group;
+			using (Transaction transaction = target.Store.TransactionManager.BeginTransaction("Drop " + item.DisplayName))
+			{
+				group = target.Merge(item.Prototype);
+				transaction.Commit();
+			}
+			ModelElement dropped = group.RootElements.First();
+			NodeShape shape = dropped.PresentationRolePlayers.OfType<NodeShape>().FirstOrDefault();
+			if (shape != null && at.HasValue)
+			{
+				using (Transaction transaction = target.Store.TransactionManager.BeginTransaction("Move " + dropped))
+				{
+					RectangleD box = shape.AbsoluteBoundingBox;
+					shape.AbsoluteBoundingBox = new RectangleD(at.Value.X, at.Value.Y, box.Width, box.Height);
+					transaction.Commit();
+				}
+			}
+			return "dropped " + dropped;
+		}
+
+		/// <summary>Draws a connector with the Transition tool from one shape to another.</summary>
+		public string Connect(string from, string to)
+		{
+			ShapeElement source = FindShape(from), target = FindShape(to);
+			View.DiagramView.SelectedToolboxItemFilters = ToolboxItem("Transition").Filters;
+			try
+			{
+				View.CurrentDiagram.OnViewMouseEnter(new DiagramPointEventArgs(View.DiagramView.DiagramClientView, source.AbsoluteBoundingBox.Center));
+				ConnectorConnectAction action = View.DiagramView.DiagramClientView.ActiveMouseAction as ConnectorConnectAction;
+				if (action == null) throw new InvalidOperationException("The diagram offers no connect action for the Transition tool.");
+				action.Connect(source, target);
+			}
+			finally
+			{
+				View.DiagramView.SelectedToolboxItemFilters = null;
+			}
+			return "connected " + from + " -> " + to;
+		}
+
+		/// <summary>Selects shapes by their elements' names; none selects the diagram.</summary>
+		public string Select(string[] names)
+		{
+			View.SetSelection(names.Length == 0 ? new object[] { View.CurrentDiagram } : names.Select(n => (object)FindShape(n)).ToArray());
+			return "selected " + (names.Length == 0 ? "the diagram" : string.Join(", ", names));
 		}
 
 		private static string CommandName(MenuCommand command)

@@ -83,9 +83,9 @@ namespace EvtaTro.StateMachineDesigner.Designer
 		)
 		{
 			EvtaTro.StateMachineDesigner.DomainModel.EventHasTransitions eventHasTransitionsLoc = e.ModelElement as EvtaTro.StateMachineDesigner.DomainModel.EventHasTransitions;
-			// Applies when the link goes while the Event stays, or when its CodeGeneration is
-			// being removed. Any transition not also being removed aborts the transaction.
-			if(!eventHasTransitionsLoc.Event.IsRemoving || eventHasTransitionsLoc.Event.CodeGeneration.IsRemoving)
+			// Applies when the Event itself is being removed while its CodeGeneration stays. Any
+			// transition not also being removed aborts the transaction.
+			if(eventHasTransitionsLoc.Event.IsRemoving && !eventHasTransitionsLoc.Event.CodeGeneration.IsRemoving)
 			{
 				foreach(EvtaTro.StateMachineDesigner.DomainModel.Transition transitionLoc in eventHasTransitionsLoc.Event.Transitions)
 				{

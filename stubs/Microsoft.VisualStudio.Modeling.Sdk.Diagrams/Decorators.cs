@@ -266,3 +266,22 @@ namespace Microsoft.VisualStudio.Modeling.Utilities
 		public string Text { get { return shape.GetDecoratorText(Name); } }
 	}
 }
+
+namespace Microsoft.VisualStudio.Modeling.Diagrams
+{
+	/// <summary>Keeps the compartments that list an element in step with a change of its attributes.</summary>
+	[RuleOn(typeof(ModelElement), FireTime = TimeToFire.TopLevelCommit, Priority = int.MaxValue)]
+	internal sealed class CompartmentItemChangeRule : ChangeRule
+	{
+		public override void ElementAttributeChanged(ElementAttributeChangedEventArgs e)
+		{
+			foreach (ElementLink link in e.ModelElement.GetAllElementLinks())
+			{
+				foreach (ModelElement owner in link.LinkedElements.Where(p => p != null && p != e.ModelElement && !p.IsRemoved))
+				{
+					CompartmentRuleHelper.UpdateCompartments(owner, link.GetType());
+				}
+			}
+		}
+	}
+}

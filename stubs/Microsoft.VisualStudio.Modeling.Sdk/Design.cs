@@ -2,19 +2,29 @@
 // the property descriptors through which the Properties window shows and edits domain attributes.
 using System;
 using System.ComponentModel;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace Microsoft.VisualStudio.Modeling.Design
 {
 	/// <summary>A domain attribute of an element as the Properties window sees it.</summary>
 	public class ElementPropertyDescriptor : PropertyDescriptor
 	{
+		private readonly PropertyInfo property;
+
 		/// <summary>Describes an attribute of an element.</summary>
-		public ElementPropertyDescriptor(ModelElement element, MetaAttributeInfo metaAttribute)
-			: base(metaAttribute.Name, metaAttribute.Property.GetCustomAttributes(false).OfType<Attribute>().ToArray())
+		public ElementPropertyDescriptor(ModelElement element, MetaAttributeInfo metaAttribute) : this(element, metaAttribute.Property)
+		{
+			MetaAttributeInfo = metaAttribute;
+		}
+
+		/// <summary>Describes a plain property of an element, set through its setter.</summary>
+		public ElementPropertyDescriptor(ModelElement element, PropertyInfo property)
+			: base(property.Name, property.GetCustomAttributes(false).OfType<Attribute>().ToArray())
 		{
 			ModelElement = element;
-			MetaAttributeInfo = metaAttribute;
+			this.property = property;
 		}
 
 		/// <summary>The element.</summary>
@@ -22,19 +32,23 @@ namespace Microsoft.VisualStudio.Modeling.Design
 		/// <summary>The attribute.</summary>
 		public MetaAttributeInfo MetaAttributeInfo { get; private set; }
 
-		/// <summary>The properties of an element: one per domain attribute.</summary>
+		/// <summary>The properties of an element: its domain attributes, and its other browsable public properties that can be set.</summary>
 		public static PropertyDescriptorCollection GetProperties(ModelElement element)
 		{
-			return new PropertyDescriptorCollection(element.MetaClass.MetaAttributes
-				.Select(a => (PropertyDescriptor)new ElementPropertyDescriptor(element, a)).ToArray());
+			IList<MetaAttributeInfo> attributes = element.MetaClass.MetaAttributes;
+			IEnumerable<PropertyDescriptor> plain = element.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+				.Where(p => p.CanWrite && p.GetSetMethod() != null && (p.PropertyType == typeof(string) || p.PropertyType.IsEnum || p.PropertyType.IsPrimitive)
+					&& !attributes.Any(a => a.Name == p.Name) && (p.GetCustomAttribute<BrowsableAttribute>() == null || p.GetCustomAttribute<BrowsableAttribute>().Browsable))
+				.Select(p => (PropertyDescriptor)new ElementPropertyDescriptor(element, p));
+			return new PropertyDescriptorCollection(attributes.Select(a => (PropertyDescriptor)new ElementPropertyDescriptor(element, a)).Concat(plain).ToArray());
 		}
 
 		/// <inheritdoc/>
-		public override Type ComponentType { get { return MetaAttributeInfo.MetaClass.ImplementationClass; } }
+		public override Type ComponentType { get { return property.DeclaringType; } }
 		/// <inheritdoc/>
-		public override Type PropertyType { get { return MetaAttributeInfo.Type; } }
+		public override Type PropertyType { get { return property.PropertyType; } }
 		/// <summary>Read-only when the model marks the attribute so.</summary>
-		public override bool IsReadOnly { get { return MetaAttributeInfo.ReadOnlyState != ReadOnlyAttributeValue.ReadWrite; } }
+		public override bool IsReadOnly { get { return MetaAttributeInfo != null && MetaAttributeInfo.ReadOnlyState != ReadOnlyAttributeValue.ReadWrite; } }
 		/// <inheritdoc/>
 		public override bool CanResetValue(object component) { return false; }
 		/// <inheritdoc/>
@@ -42,7 +56,7 @@ namespace Microsoft.VisualStudio.Modeling.Design
 		/// <inheritdoc/>
 		public override bool ShouldSerializeValue(object component) { return true; }
 		/// <inheritdoc/>
-		public override object GetValue(object component) { return MetaAttributeInfo.GetValue(ModelElement); }
+		public override object GetValue(object component) { return property.GetValue(ModelElement, null); }
 
 		/// <summary>Sets the value in a transaction of its own; refused when read-only.</summary>
 		public override void SetValue(object component, object value)
@@ -50,7 +64,7 @@ namespace Microsoft.VisualStudio.Modeling.Design
 			if (IsReadOnly) throw new InvalidOperationException("Property " + Name + " is read-only.");
 			using (Transaction transaction = ModelElement.Store.TransactionManager.BeginTransaction("Set " + Name))
 			{
-				MetaAttributeInfo.SetValue(ModelElement, value);
+				property.SetValue(ModelElement, value, null);
 				transaction.Commit();
 			}
 		}

@@ -93,6 +93,8 @@ namespace DevEnv
 				case "drop": return Drop(words[1], words.Length >= 4 ? new PointD(double.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture), double.Parse(words[3], System.Globalization.CultureInfo.InvariantCulture)) : (PointD?)null);
 				case "connect": return Connect(words[1], words[2]);
 				case "select": return Select(words.Skip(1).ToArray());
+				case "set": return Set(words[1], string.Join(" ", words.Skip(2)));
+				case "delete": return Delete();
 				default: throw new ArgumentException("Unknown command: " + words[0]);
 			}
 		}
@@ -167,6 +169,35 @@ namespace DevEnv
 		{
 			View.SetSelection(names.Length == 0 ? new object[] { View.CurrentDiagram } : names.Select(n => (object)FindShape(n)).ToArray());
 			return "selected " + (names.Length == 0 ? "the diagram" : string.Join(", ", names));
+		}
+
+		private IList<ModelElement> SelectedElements()
+		{
+			return View.SelectedElements.Cast<ShapeElement>().Select(s => s.ModelElement).Where(e => e != null).ToList();
+		}
+
+		/// <summary>The Properties window: sets a property of the selected element, converting the text as its type converter does.</summary>
+		public string Set(string name, string value)
+		{
+			ModelElement element = SelectedElements().Single();
+			System.ComponentModel.PropertyDescriptor property = Microsoft.VisualStudio.Modeling.Design.ElementPropertyDescriptor.GetProperties(element)[name];
+			if (property == null) throw new ArgumentException(element + " has no property " + name);
+			if (property.IsReadOnly) throw new InvalidOperationException("Property " + name + " is read-only.");
+			property.SetValue(element, property.Converter.ConvertFromInvariantString(value));
+			return element + "." + name + " = " + property.GetValue(element);
+		}
+
+		/// <summary>Deletes the selected elements in one transaction.</summary>
+		public string Delete()
+		{
+			IList<ModelElement> elements = SelectedElements();
+			using (Transaction transaction = View.CurrentDiagram.Store.TransactionManager.BeginTransaction("Delete"))
+			{
+				foreach (ModelElement element in elements) element.Remove();
+				transaction.Commit();
+			}
+			Select(new string[0]);
+			return "deleted " + string.Join(", ", elements);
 		}
 
 		private static string CommandName(MenuCommand command)

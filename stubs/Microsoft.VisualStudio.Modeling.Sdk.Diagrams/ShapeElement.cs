@@ -168,8 +168,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 		public string Name { get; private set; }
 		/// <summary>A hollow arrow.</summary>
 		public static readonly LinkDecorator DecoratorEmptyArrow = new LinkDecorator("EmptyArrow");
-		/// <summary>A filled arrow.</summary>
-		public static readonly LinkDecorator DecoratorFilledArrow = new LinkDecorator("FilledArrow");
 	}
 
 	/// <summary>A connector between two node shapes.</summary>

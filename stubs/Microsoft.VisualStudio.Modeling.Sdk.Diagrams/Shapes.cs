@@ -64,8 +64,6 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 		public static readonly ShapeGeometry Rectangle = new ShapeGeometry("Rectangle");
 		/// <summary>A rectangle with round corners.</summary>
 		public static readonly ShapeGeometry RoundedRectangle = new ShapeGeometry("RoundedRectangle");
-		/// <summary>An ellipse.</summary>
-		public static readonly ShapeGeometry Circle = new ShapeGeometry("Circle");
 	}
 
 	/// <summary>The pens, brushes and fonts of a shape class.</summary>

@@ -366,8 +366,6 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 		protected abstract Type XmlSerializationRootType { get; }
 		/// <summary>Makes a new diagram for the element.</summary>
 		protected abstract Microsoft.VisualStudio.Modeling.Utilities.Diagram CreateDefaultDiagram(ModelElement mappedElement);
-		/// <summary>The Save-As filter.</summary>
-		public string SaveAsFilter { get { return FormatList; } }
 
 		/// <inheritdoc/>
 		public override Store CreateStore()

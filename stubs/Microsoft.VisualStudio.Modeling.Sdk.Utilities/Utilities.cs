@@ -111,8 +111,6 @@ namespace Microsoft.VisualStudio.Modeling.Utilities
 		protected ImageShape(Partition partition, ModelDataBag bag) : base(partition, bag) { }
 		/// <summary>The image.</summary>
 		protected virtual Image Image { get { return null; } }
-		/// <summary>The image.</summary>
-		public Image ShapeImage { get { return Image; } }
 	}
 
 	/// <summary>Turns resources into images.</summary>

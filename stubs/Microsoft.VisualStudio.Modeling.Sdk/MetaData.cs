@@ -48,11 +48,6 @@ namespace Microsoft.VisualStudio.Modeling
 			}
 			return false;
 		}
-		/// <summary>Finds a domain attribute of this class by name.</summary>
-		public MetaAttributeInfo FindAttribute(string name)
-		{
-			return MetaAttributes.FirstOrDefault(a => a.Name == name);
-		}
 		/// <inheritdoc/>
 		public override string ToString() { return Name; }
 	}

@@ -152,10 +152,6 @@ namespace Microsoft.VisualStudio.Modeling
 		public virtual void MergeRelate(ModelElement sourceElement, ElementGroup elementGroup)
 		{
 		}
-		/// <summary>Finishes a merge.</summary>
-		public virtual void MergeDisconnect(ModelElement sourceElement)
-		{
-		}
 		/// <summary>Copies the prototype's elements into this element's store and relates its roots to this element.</summary>
 		public ElementGroup Merge(ElementGroupPrototype elementGroupPrototype)
 		{

@@ -29,8 +29,6 @@ namespace Microsoft.VisualStudio.Modeling
 		public bool InTransaction { get { return open.Count > 0; } }
 		/// <summary>The innermost open transaction, or null.</summary>
 		public Transaction CurrentTransaction { get { return open.Count > 0 ? open.Peek() : null; } }
-		/// <summary>The outermost open transaction, or null.</summary>
-		public Transaction TopLevelTransaction { get { return open.Count > 0 ? open.Last() : null; } }
 		/// <summary>Whether an open transaction reads a model from a file (no rules fire).</summary>
 		public bool IsSerializing { get { return open.Any(t => t.IsSerializing); } }
 
@@ -88,16 +86,10 @@ namespace Microsoft.VisualStudio.Modeling
 		public bool IsSerializing { get; private set; }
 		/// <summary>The enclosing transaction, or null.</summary>
 		public Transaction Parent { get; private set; }
-		/// <summary>The outermost enclosing transaction.</summary>
-		public Transaction TopLevelTransaction { get { return Parent == null ? this : Parent.TopLevelTransaction; } }
 		/// <summary>Whether it has been committed or rolled back.</summary>
 		public bool IsActive { get; private set; } = true;
 		/// <summary>Whether it has been committed.</summary>
 		public bool HasCommitted { get; private set; }
-		/// <summary>Whether anything was changed in it.</summary>
-		public bool HasPendingChanges { get { return undo.Count > 0; } }
-		/// <summary>Arbitrary data of the caller.</summary>
-		public IDictionary<object, object> Context { get; } = new Dictionary<object, object>();
 
 		/// <summary>Fires the rules due now; then hands the changes to the enclosing transaction, or keeps them.</summary>
 		public void Commit()

@@ -113,11 +113,6 @@ namespace Microsoft.VisualStudio.Modeling.Validation
 		{
 			messages.Add(new ValidationMessage(ViolationType.Warning, description, code, elements));
 		}
-		/// <summary>Logs a message.</summary>
-		public void LogMessage(string description, string code, params ModelElement[] elements)
-		{
-			messages.Add(new ValidationMessage(ViolationType.Message, description, code, elements));
-		}
 	}
 
 	/// <summary>Told of each validation's messages.</summary>

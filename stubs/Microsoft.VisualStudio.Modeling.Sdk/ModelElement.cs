@@ -246,9 +246,17 @@ namespace Microsoft.VisualStudio.Modeling
 			Store.Record(() => Attach(role, player, index));
 		}
 
+		/// <summary>Takes a removed link out of its players' lists; the link still knows its players, as rules on removal need.</summary>
 		internal void DetachAll()
 		{
-			foreach (MetaRoleInfo role in MetaRelationship.MetaRoles) Detach(role);
+			foreach (KeyValuePair<Guid, ModelElement> player in players)
+			{
+				List<ElementLink> list = player.Value.LinkList(player.Key, true);
+				int index = list.IndexOf(this);
+				if (index < 0) continue;
+				list.RemoveAt(index);
+				Store.Record(() => list.Insert(index, this));
+			}
 		}
 	}
 

@@ -164,16 +164,38 @@ namespace DevEnv
 			return "connected " + from + " -> " + to;
 		}
 
-		/// <summary>Selects shapes by their elements' names; none selects the diagram.</summary>
+		/// <summary>Finds the element a compartment item of the open diagram shows by that text.</summary>
+		public ModelElement FindCompartmentItem(string text)
+		{
+			foreach (ShapeElement shape in View.CurrentDiagram.NestedChildShapes.Where(s => s is ICompartmentShape && s.ModelElement != null))
+			{
+				foreach (ListCompartmentMapping mapping in ((ICompartmentShape)shape).GetCompartmentMappings().OfType<ListCompartmentMapping>())
+				{
+					MetaAttributeInfo display = shape.Store.MetaDataDirectory.FindMetaAttribute(mapping.DisplayMetaAttributeId);
+					foreach (ElementLink link in shape.ModelElement.GetElementLinks(mapping.OwnerMetaRoleId))
+					{
+						ModelElement item = link.GetRolePlayer(mapping.ItemsMetaRoleId);
+						if (Convert.ToString(display.GetValue(item)) == text) return item;
+					}
+				}
+			}
+			throw new ArgumentException("No shape or compartment item of " + text);
+		}
+
+		/// <summary>Selects shapes, or compartment items, by the names or texts they show; none selects the diagram.</summary>
 		public string Select(string[] names)
 		{
-			View.SetSelection(names.Length == 0 ? new object[] { View.CurrentDiagram } : names.Select(n => (object)FindShape(n)).ToArray());
+			View.SetSelection(names.Length == 0 ? new object[] { View.CurrentDiagram } : names.Select(n =>
+			{
+				try { return (object)FindShape(n); }
+				catch (ArgumentException) { return FindCompartmentItem(n); }
+			}).ToArray());
 			return "selected " + (names.Length == 0 ? "the diagram" : string.Join(", ", names));
 		}
 
 		private IList<ModelElement> SelectedElements()
 		{
-			return View.SelectedElements.Cast<ShapeElement>().Select(s => s.ModelElement).Where(e => e != null).ToList();
+			return View.SelectedElements.Cast<object>().Select(s => s is ShapeElement ? ((ShapeElement)s).ModelElement : (ModelElement)s).Where(e => e != null).ToList();
 		}
 
 		/// <summary>The Properties window: sets a property of the selected element, converting the text as its type converter does.</summary>

@@ -82,16 +82,17 @@ namespace StateMachineDesigner.Tests
 			host.Run("select Opened->Closed");
 			host.Run("set Trigger close");
 			Assert.Equal(2, codeGeneration.Events.Count);
-			using (var transaction = machine.Store.TransactionManager.BeginTransaction("delete event"))
-			{
-				Exception refused = Assert.Throws<InvalidOperationException>(() => codeGeneration.Events[1].Remove());
-				Assert.Equal("Cannot Remove referenced Event!", refused.Message);
-			}
+			host.Run("select \" close()\"");
+			Exception refused = Assert.Throws<InvalidOperationException>(() => host.Run("delete"));
+			Assert.Equal("Cannot Remove referenced Event!", refused.Message);
 
 			host.Run("select Closed");
 			host.Run("delete");
 			Assert.Single(machine.States.OfType<State>());
 			Assert.DoesNotContain("Closed", host.Run("show"));
+			host.Run("select \" close()\"");
+			host.Run("delete");
+			Assert.DoesNotContain("close()", host.Run("show"));
 		}
 	}
 }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
+using System.Xml.Linq;
 
 namespace Microsoft.VisualStudio.Modeling.Diagrams
 {
@@ -115,6 +116,26 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 		}
 		internal bool ShouldAdd(ModelElement element) { return ShouldAddShapeForElement(element); }
 
+		/// <summary>Writes the bounds, the decorator texts and the compartment items.</summary>
+		protected internal override void WriteState(XElement item)
+		{
+			item.Add(new XElement("bounds", new XAttribute("x", bounds.X), new XAttribute("y", bounds.Y), new XAttribute("width", bounds.Width), new XAttribute("height", bounds.Height)));
+			foreach (KeyValuePair<string, string> text in decoratorTexts) item.Add(new XElement("decorator", new XAttribute("name", text.Key), new XAttribute("text", text.Value ?? "")));
+			foreach (KeyValuePair<string, List<string>> list in compartmentItems)
+			{
+				item.Add(new XElement("compartment", new XAttribute("name", list.Key), list.Value.Select(i => new XElement("item", i))));
+			}
+		}
+		/// <summary>Reads what <see cref="WriteState"/> wrote.</summary>
+		protected internal override void ReadState(XElement item)
+		{
+			InitializeInstanceResources();
+			XElement box = item.Element("bounds");
+			if (box != null) AbsoluteBoundingBox = new RectangleD((double)box.Attribute("x"), (double)box.Attribute("y"), (double)box.Attribute("width"), (double)box.Attribute("height"));
+			foreach (XElement text in item.Elements("decorator")) SetDecoratorText((string)text.Attribute("name"), (string)text.Attribute("text"));
+			foreach (XElement list in item.Elements("compartment")) SetCompartmentItems((string)list.Attribute("name"), list.Elements("item").Select(i => i.Value).ToList());
+		}
+
 		/// <summary>Fills the decorators and compartments from the element shown.</summary>
 		public virtual void UpdateFromModel()
 		{
@@ -199,6 +220,20 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 			if (from.HasConnectionPoints) from.CreateConnectionPoint(this);
 			if (to.HasConnectionPoints) to.CreateConnectionPoint(this);
 			RipUp();
+		}
+		/// <summary>Writes the shape state and the shapes connected.</summary>
+		protected internal override void WriteState(XElement item)
+		{
+			base.WriteState(item);
+			if (FromShape != null) item.Add(new XAttribute("from", FromShape.Id));
+			if (ToShape != null) item.Add(new XAttribute("to", ToShape.Id));
+		}
+		/// <summary>Reads what <see cref="WriteState"/> wrote.</summary>
+		protected internal override void ReadState(XElement item)
+		{
+			base.ReadState(item);
+			if (item.Attribute("from") != null) FromShape = (NodeShape)Store.ElementDirectory.GetElement(new Guid((string)item.Attribute("from")));
+			if (item.Attribute("to") != null) ToShape = (NodeShape)Store.ElementDirectory.GetElement(new Guid((string)item.Attribute("to")));
 		}
 		/// <summary>Routes the line again between its shapes' centers.</summary>
 		public void RipUp()

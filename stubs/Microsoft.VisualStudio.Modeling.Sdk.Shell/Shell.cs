@@ -394,6 +394,10 @@ namespace Microsoft.VisualStudio.Modeling.Shell
 					}
 					transaction.Commit();
 				}
+				if (Store.ElementDirectory.GetElements(Store.MetaDataDirectory.FindMetaClass(XmlSerializationRootType)).Count == 0)
+				{
+					throw new InvalidDataException(fileName + " holds no " + XmlSerializationRootType.Name + ".");
+				}
 				mapped = Store.ElementDirectory.GetElements(Store.MetaDataDirectory.FindMetaClass(DiagramMappedElementType)).Cast<ModelElement>().FirstOrDefault();
 				Diagram = Store.ElementDirectory.AllElements.OfType<Microsoft.VisualStudio.Modeling.Utilities.Diagram>().FirstOrDefault();
 			}

@@ -23,7 +23,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagnostics
 		public static void SerializeStore(Store store, Stream stream)
 		{
 			XElement root = new XElement("store", new XAttribute("major", 1), new XAttribute("minor", 1));
-			foreach (ModelElement element in store.ElementDirectory.AllElements)
+			foreach (ModelElement element in store.ElementDirectory.AllElements.OrderBy(e => e is ElementLink))
 			{
 				XElement item = new XElement(element is ElementLink ? "link" : "element",
 					new XAttribute("id", element.Id), new XAttribute("class", element.MetaClass.Id), new XAttribute("name", element.MetaClass.Name));

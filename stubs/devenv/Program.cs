@@ -95,6 +95,7 @@ namespace DevEnv
 				case "select": return Select(words.Skip(1).ToArray());
 				case "set": return Set(words[1], string.Join(" ", words.Skip(2)));
 				case "delete": return Delete();
+				case "save": return Save();
 				default: throw new ArgumentException("Unknown command: " + words[0]);
 			}
 		}
@@ -220,6 +221,14 @@ namespace DevEnv
 			}
 			Select(new string[0]);
 			return "deleted " + string.Join(", ", elements);
+		}
+
+		/// <summary>Saves the open model to its file.</summary>
+		public string Save()
+		{
+			ImsDocData data = (ImsDocData)View.DocData;
+			data.Save(data.FileName);
+			return "saved " + data.FileName;
 		}
 
 		private static string CommandName(MenuCommand command)

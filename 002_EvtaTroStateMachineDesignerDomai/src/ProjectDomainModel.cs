@@ -226,31 +226,55 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 }
 namespace EvtaTro.StateMachineDesigner.DomainModel.Validation
 {
+	using System.Linq;
+	using Microsoft.CodeAnalysis;
+	using Microsoft.CodeAnalysis.CSharp;
+
+	/// <summary>
+	/// Judges the C# text of a model's code generation settings with the C# parser (parse only, no compilation).
+	/// </summary>
 	public static class Artefacts
 	{
+		private static readonly SyntaxKind[] ClassModifiers = { SyntaxKind.PublicKeyword, SyntaxKind.ProtectedKeyword, SyntaxKind.InternalKeyword, SyntaxKind.PrivateKeyword,
+			SyntaxKind.AbstractKeyword, SyntaxKind.SealedKeyword, SyntaxKind.StaticKeyword, SyntaxKind.PartialKeyword, SyntaxKind.NewKeyword, SyntaxKind.UnsafeKeyword };
+		private static readonly SyntaxKind[] MethodModifiers = { SyntaxKind.PublicKeyword, SyntaxKind.ProtectedKeyword, SyntaxKind.InternalKeyword, SyntaxKind.PrivateKeyword,
+			SyntaxKind.AbstractKeyword, SyntaxKind.SealedKeyword, SyntaxKind.StaticKeyword, SyntaxKind.PartialKeyword, SyntaxKind.NewKeyword, SyntaxKind.UnsafeKeyword,
+			SyntaxKind.VirtualKeyword, SyntaxKind.OverrideKeyword, SyntaxKind.ExternKeyword, SyntaxKind.AsyncKeyword };
+
+		private static bool IsIdentifier(string text)
+		{
+			return SyntaxFacts.IsValidIdentifier(text) && SyntaxFacts.GetKeywordKind(text) == SyntaxKind.None;
+		}
+
+		private static bool AreModifiers(string text, SyntaxKind[] allowed)
+		{
+			string[] words = text.Split(new char[] { ' ', '\t' }, System.StringSplitOptions.RemoveEmptyEntries);
+			return words.All(w => allowed.Contains(SyntaxFacts.GetKeywordKind(w)) || allowed.Contains(SyntaxFacts.GetContextualKeywordKind(w))) && words.Distinct().Count() == words.Length;
+		}
+
 		public static bool CheckNamespaceName(string namespaceName, CodeGeneration codeGeneration)
 		{
-			return true;
+			return namespaceName.Split('.').All(IsIdentifier);
 		}
 
 		public static bool CheckClassModifiers(string classModifiers, CodeGeneration codeGeneration)
 		{
-			return true;
+			return AreModifiers(classModifiers, ClassModifiers);
 		}
 
 		public static bool CheckClassName(string className, CodeGeneration codeGeneration)
 		{
-			return true;
+			return IsIdentifier(className);
 		}
 
 		public static bool CheckMethodModifiers(string methodModifiers, CodeGeneration codeGeneration)
 		{
-			return true;
+			return AreModifiers(methodModifiers, MethodModifiers);
 		}
 
 		public static bool CheckMethodName(string methodName, CodeGeneration codeGeneration)
 		{
-			return true;
+			return IsIdentifier(methodName);
 		}
 
 		public static bool CheckStateMachine(string stateMachineExpression, CodeGeneration codeGeneration)
@@ -258,14 +282,20 @@ namespace EvtaTro.StateMachineDesigner.DomainModel.Validation
 			return true;
 		}
 		
+		/// <summary>
+		/// False when a guard of the group is empty or two guards are the same expression, white space aside.
+		/// </summary>
 		public static bool CheckOrthogonalConditions(System.Collections.Generic.List<string> conditions, CodeGeneration codeGeneration)
 		{
-			return true;
+			if (conditions.Any(c => string.IsNullOrWhiteSpace(c)))
+				return false;
+			System.Collections.Generic.List<string> tokens = conditions.Select(c => string.Join(" ", SyntaxFactory.ParseTokens(c).Select(t => t.Text))).ToList();
+			return tokens.Distinct().Count() == tokens.Count;
 		}
 		
 		public static bool CheckCondition(string expression, CodeGeneration codeGeneration)
 		{
-			return true;
+			return !SyntaxFactory.ParseExpression(expression).GetDiagnostics().Any();
 		}
 
 		public static bool CheckReturn(string returnType, CodeGeneration codeGeneration)
@@ -275,17 +305,20 @@ namespace EvtaTro.StateMachineDesigner.DomainModel.Validation
 
 		public static bool CheckEventAccess(string eventExpression, CodeGeneration codeGeneration)
 		{
-			return true;
+			return IsIdentifier(eventExpression);
 		}
 
 		public static bool CheckParams(string parameters, CodeGeneration codeGeneration)
 		{
-			return true;
+			return !SyntaxFactory.ParseParameterList("(" + parameters + ")").GetDiagnostics().Any();
 		}
 
+		/// <summary>
+		/// C# statements as a transition activity is written, without the final ";" that the code generation template adds.
+		/// </summary>
 		public static bool CheckStatement(string statement, CodeGeneration codeGeneration)
 		{
-			return true;
+			return !SyntaxFactory.ParseStatement("{" + statement + ";}").GetDiagnostics().Any();
 		}
 	}
 }

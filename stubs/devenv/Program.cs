@@ -96,6 +96,7 @@ namespace DevEnv
 				case "set": return Set(words[1], string.Join(" ", words.Skip(2)));
 				case "delete": return Delete();
 				case "save": return Save();
+				case "errors": return Errors();
 				default: throw new ArgumentException("Unknown command: " + words[0]);
 			}
 		}
@@ -229,6 +230,15 @@ namespace DevEnv
 			ImsDocData data = (ImsDocData)View.DocData;
 			data.Save(data.FileName);
 			return "saved " + data.FileName;
+		}
+
+		/// <summary>The error list: kind, message, code and the elements concerned.</summary>
+		public string Errors()
+		{
+			if (ErrorList.Observer == null) return "no errors listed";
+			return string.Join("\n", ErrorList.Observer.Messages.Select(m => m.Type.ToString().ToLowerInvariant() + "\t" + m.Description + "\t" + m.Code
+				+ "\t" + string.Join(", ", m.ReferencedModelElements.Select(e => e is EvtaTro.StateMachineDesigner.DomainModel.Transition
+				? ((EvtaTro.StateMachineDesigner.DomainModel.Transition)e).TransitionFrom + "->" + ((EvtaTro.StateMachineDesigner.DomainModel.Transition)e).TransitionTo : e.ToString()))));
 		}
 
 		private static string CommandName(MenuCommand command)

@@ -220,8 +220,6 @@ namespace Microsoft.VisualStudio.Modeling.Utilities
 	/// <summary>Where a decorator sits on a connector.</summary>
 	public enum ConnectorDecoratorPosition
 	{
-		/// <summary>Above the line.</summary>
-		Top,
 		/// <summary>Above, at the source.</summary>
 		TopFrom,
 		/// <summary>Below, at the source.</summary>
@@ -234,6 +232,8 @@ namespace Microsoft.VisualStudio.Modeling.Utilities
 		TopMiddle,
 		/// <summary>Below, in the middle.</summary>
 		BottomMiddle,
+		/// <summary>Above the line: in the middle.</summary>
+		Top = TopMiddle,
 	}
 
 	/// <summary>A decorator instance on a connector.</summary>
@@ -245,22 +245,14 @@ namespace Microsoft.VisualStudio.Modeling.Utilities
 		{
 			this.shape = shape;
 			Name = description.Name;
-			position = description.Position;
 		}
-		private ConnectorDecoratorPosition position;
 		/// <summary>The name.</summary>
 		public string Name { get; private set; }
 		/// <summary>Where it sits.</summary>
 		public ConnectorDecoratorPosition Position
 		{
-			get { return position; }
-			set
-			{
-				ConnectorDecoratorPosition old = position;
-				shape.Store.CheckInTransaction();
-				position = value;
-				shape.Store.Record(() => position = old);
-			}
+			get { return shape.GetDecoratorPosition(Name); }
+			set { shape.SetDecoratorPosition(Name, value); }
 		}
 		/// <summary>Its text.</summary>
 		public string Text { get { return shape.GetDecoratorText(Name); } }

@@ -21,10 +21,10 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 		/// <summary>The view showing the diagram, or null.</summary>
 		public DiagramView ActiveDiagramView { get; set; }
 
-		/// <summary>Writes the given shapes as an EMF file; not yet done by this stand-in.</summary>
+		/// <summary>Writes the given shapes (the diagram: all its shapes) as an EMF file.</summary>
 		public void CreateMetafile(object[] shapes, string fileName)
 		{
-			throw new NotSupportedException("Export Diagram As Image is not available yet.");
+			EmfWriter.Write(shapes, fileName);
 		}
 		/// <summary>The mouse entered the view.</summary>
 		public virtual void OnViewMouseEnter(DiagramPointEventArgs pointArgs) { }

@@ -15,6 +15,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 		private RectangleD bounds;
 		private readonly Dictionary<string, string> decoratorTexts = new Dictionary<string, string>();
 		private readonly Dictionary<string, List<string>> compartmentItems = new Dictionary<string, List<string>>();
+		private readonly Dictionary<string, Utilities.ConnectorDecoratorPosition> decoratorPositions = new Dictionary<string, Utilities.ConnectorDecoratorPosition>();
 
 		/// <summary>Makes the shape.</summary>
 		protected ShapeElement(Partition partition, ModelDataBag bag) : base(partition, bag) { }
@@ -78,6 +79,19 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 			decoratorTexts[decoratorName] = text;
 			Store.Record(() => { if (had) decoratorTexts[decoratorName] = old; else decoratorTexts.Remove(decoratorName); });
 		}
+		internal Utilities.ConnectorDecoratorPosition GetDecoratorPosition(string decoratorName)
+		{
+			Utilities.ConnectorDecoratorPosition position;
+			if (decoratorPositions.TryGetValue(decoratorName, out position)) return position;
+			return GetDecoratorDescriptions().OfType<TextConnectorDecoratorDescription>().First(d => d.Name == decoratorName).Position;
+		}
+		internal void SetDecoratorPosition(string decoratorName, Utilities.ConnectorDecoratorPosition position)
+		{
+			Store.CheckInTransaction();
+			Utilities.ConnectorDecoratorPosition old = GetDecoratorPosition(decoratorName);
+			decoratorPositions[decoratorName] = position;
+			Store.Record(() => decoratorPositions[decoratorName] = old);
+		}
 		/// <summary>The items a compartment lists.</summary>
 		public IList<string> GetCompartmentItems(string compartmentName)
 		{
@@ -125,6 +139,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 			{
 				item.Add(new XElement("compartment", new XAttribute("name", list.Key), list.Value.Select(i => new XElement("item", i))));
 			}
+			foreach (KeyValuePair<string, Utilities.ConnectorDecoratorPosition> label in decoratorPositions) item.Add(new XElement("label", new XAttribute("name", label.Key), new XAttribute("position", label.Value)));
 		}
 		/// <summary>Reads what <see cref="WriteState"/> wrote.</summary>
 		protected internal override void ReadState(XElement item)
@@ -134,6 +149,7 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 			if (box != null) AbsoluteBoundingBox = new RectangleD((double)box.Attribute("x"), (double)box.Attribute("y"), (double)box.Attribute("width"), (double)box.Attribute("height"));
 			foreach (XElement text in item.Elements("decorator")) SetDecoratorText((string)text.Attribute("name"), (string)text.Attribute("text"));
 			foreach (XElement list in item.Elements("compartment")) SetCompartmentItems((string)list.Attribute("name"), list.Elements("item").Select(i => i.Value).ToList());
+			foreach (XElement label in item.Elements("label")) SetDecoratorPosition((string)label.Attribute("name"), (Utilities.ConnectorDecoratorPosition)Enum.Parse(typeof(Utilities.ConnectorDecoratorPosition), (string)label.Attribute("position")));
 		}
 
 		/// <summary>Fills the decorators and compartments from the element shown.</summary>

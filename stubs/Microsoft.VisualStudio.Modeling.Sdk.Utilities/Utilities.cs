@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Xml.Linq;
 using Microsoft.VisualStudio.Modeling.Diagrams;
 
 namespace Microsoft.VisualStudio.Modeling.Utilities
@@ -143,25 +142,6 @@ namespace Microsoft.VisualStudio.Modeling.Utilities
 					decorators = GetDecoratorDescriptions().OfType<TextConnectorDecoratorDescription>().Select(d => new ConnectorDecorator(this, d)).ToList();
 				}
 				return decorators;
-			}
-		}
-		/// <summary>Writes the shape state and where each text decorator sits.</summary>
-		protected override void WriteState(XElement item)
-		{
-			base.WriteState(item);
-			foreach (ConnectorDecorator decorator in Decorators)
-			{
-				item.Add(new XElement("label", new XAttribute("name", decorator.Name), new XAttribute("position", decorator.Position)));
-			}
-		}
-		/// <summary>Reads what <see cref="WriteState"/> wrote.</summary>
-		protected override void ReadState(XElement item)
-		{
-			base.ReadState(item);
-			foreach (XElement label in item.Elements("label"))
-			{
-				ConnectorDecorator decorator = Decorators.FirstOrDefault(d => d.Name == (string)label.Attribute("name"));
-				if (decorator != null) decorator.Position = (ConnectorDecoratorPosition)Enum.Parse(typeof(ConnectorDecoratorPosition), (string)label.Attribute("position"));
 			}
 		}
 	}

@@ -97,6 +97,7 @@ namespace DevEnv
 				case "delete": return Delete();
 				case "save": return Save();
 				case "errors": return Errors();
+				case "explorer": return Explorer();
 				default: throw new ArgumentException("Unknown command: " + words[0]);
 			}
 		}
@@ -239,6 +240,18 @@ namespace DevEnv
 			return string.Join("\n", ErrorList.Observer.Messages.Select(m => m.Type.ToString().ToLowerInvariant() + "\t" + m.Description + "\t" + m.Code
 				+ "\t" + string.Join(", ", m.ReferencedModelElements.Select(e => e is EvtaTro.StateMachineDesigner.DomainModel.Transition
 				? ((EvtaTro.StateMachineDesigner.DomainModel.Transition)e).TransitionFrom + "->" + ((EvtaTro.StateMachineDesigner.DomainModel.Transition)e).TransitionTo : e.ToString()))));
+		}
+
+		/// <summary>The model explorer's tree, when the window is shown.</summary>
+		public string Explorer()
+		{
+			ModelExplorerToolWindow window = Package.ToolWindows.Values.OfType<ModelExplorerToolWindow>().FirstOrDefault(w => w.Visible);
+			if (window == null) return "the model explorer is not shown";
+			StringBuilder text = new StringBuilder(window.WindowTitle);
+			Action<ExplorerTreeNode, string> print = null;
+			print = (node, indent) => { foreach (ExplorerTreeNode child in node.Nodes) { text.Append("\n" + indent + child.Text); print(child, indent + "  "); } };
+			print(window.TreeContainer.ObjectModelBrowser, "  ");
+			return text.ToString();
 		}
 
 		private static string CommandName(MenuCommand command)

@@ -98,6 +98,9 @@ namespace DevEnv
 				case "save": return Save();
 				case "errors": return Errors();
 				case "explorer": return Explorer();
+				case "generate": return RunCustomTool(Package.GetType().Assembly.GetTypes().SelectMany(t => t.GetCustomAttributes(typeof(Microsoft.VisualStudio.TextTemplating.VSHost.ProvideCodeGeneratorAttribute), false))
+					.Cast<Microsoft.VisualStudio.TextTemplating.VSHost.ProvideCodeGeneratorAttribute>().Single(r => r.Name == "StateMachineGenerator").Type, View.DocData.FileName);
+				case "template": return RunCustomTool(typeof(Microsoft.VisualStudio.TextTemplating.VSHost.TemplatedCodeGenerator), words[1]);
 				default: throw new ArgumentException("Unknown command: " + words[0]);
 			}
 		}
@@ -252,6 +255,16 @@ namespace DevEnv
 			print = (node, indent) => { foreach (ExplorerTreeNode child in node.Nodes) { text.Append("\n" + indent + child.Text); print(child, indent + "  "); } };
 			print(window.TreeContainer.ObjectModelBrowser, "  ");
 			return text.ToString();
+		}
+
+		/// <summary>Runs a custom tool on a file and writes its output beside it; returns the output's name and the errors.</summary>
+		public static string RunCustomTool(Type tool, string fileName)
+		{
+			Microsoft.VisualStudio.TextTemplating.VSHost.TemplatedCodeGenerator generator = (Microsoft.VisualStudio.TextTemplating.VSHost.TemplatedCodeGenerator)Activator.CreateInstance(tool);
+			byte[] output = generator.Generate(Path.GetFullPath(fileName), File.ReadAllText(fileName));
+			string outputName = Path.ChangeExtension(Path.GetFullPath(fileName), generator.DefaultExtension);
+			File.WriteAllBytes(outputName, output);
+			return "generated " + outputName + string.Concat(generator.Errors.Cast<System.CodeDom.Compiler.CompilerError>().Select(e => "\n" + (e.IsWarning ? "warning: " : "error: ") + e.ErrorText.Split('\n')[0]));
 		}
 
 		private static string CommandName(MenuCommand command)

@@ -157,16 +157,26 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 		/// <inheritdoc/>
 		public override Type RelationshipType { get { return relationshipType; } }
 
+		/// <summary>The elements the compartment lists on the shape, in order.</summary>
+		public IList<ModelElement> GetItemElements(ShapeElement shape)
+		{
+			if (shape.ModelElement == null) return new ModelElement[0];
+			return shape.ModelElement.GetElementLinks(OwnerMetaRoleId).Cast<ElementLink>().Where(l => !l.IsRemoving)
+				.Select(l => l.GetRolePlayer(ItemsMetaRoleId)).Where(i => i != null && !i.IsRemoving).ToList();
+		}
+
+		/// <summary>The text an item shows: its display attribute.</summary>
+		public string GetItemText(ModelElement item)
+		{
+			MetaAttributeInfo display = item.Store.MetaDataDirectory.FindMetaAttribute(DisplayMetaAttributeId);
+			return display == null ? item.ToString() : Convert.ToString(display.GetValue(item));
+		}
+
 		/// <inheritdoc/>
 		public override void Update(ShapeElement shape)
 		{
-			ModelElement owner = shape.ModelElement;
-			if (owner == null) return;
-			MetaAttributeInfo display = shape.Store.MetaDataDirectory.FindMetaAttribute(DisplayMetaAttributeId);
-			List<string> items = owner.GetElementLinks(OwnerMetaRoleId).Cast<ElementLink>().Where(l => !l.IsRemoving)
-				.Select(l => l.GetRolePlayer(ItemsMetaRoleId)).Where(i => i != null && !i.IsRemoving)
-				.Select(i => display == null ? i.ToString() : Convert.ToString(display.GetValue(i))).ToList();
-			shape.SetCompartmentItems(CompartmentName, items);
+			if (shape.ModelElement == null) return;
+			shape.SetCompartmentItems(CompartmentName, GetItemElements(shape).Select(GetItemText).ToList());
 		}
 	}
 

@@ -65,8 +65,9 @@ namespace Microsoft.VisualStudio.Modeling.Diagrams
 		private static int[] Box(NodeShape shape)
 		{
 			RectangleD box = shape.AbsoluteBoundingBox;
+			List<string> lines = Lines(shape);
 			int x = Px(box.X), y = Px(box.Y);
-			return new[] { x, y, x + Math.Max(Px(box.Width), 8 + CharWidth * Lines(shape).Select(l => l.Length).DefaultIfEmpty(0).Max()), y + Math.Max(Px(box.Height), 4 + LineHeight * Lines(shape).Count) };
+			return new[] { x, y, x + Math.Max(Px(box.Width), 8 + CharWidth * lines.Select(l => l.Length).DefaultIfEmpty(0).Max()), y + Math.Max(Px(box.Height), 4 + LineHeight * lines.Count) };
 		}
 
 		private void Node(NodeShape shape)

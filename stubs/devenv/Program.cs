@@ -177,12 +177,8 @@ namespace DevEnv
 			{
 				foreach (ListCompartmentMapping mapping in ((ICompartmentShape)shape).GetCompartmentMappings().OfType<ListCompartmentMapping>())
 				{
-					MetaAttributeInfo display = shape.Store.MetaDataDirectory.FindMetaAttribute(mapping.DisplayMetaAttributeId);
-					foreach (ElementLink link in shape.ModelElement.GetElementLinks(mapping.OwnerMetaRoleId))
-					{
-						ModelElement item = link.GetRolePlayer(mapping.ItemsMetaRoleId);
-						if (Convert.ToString(display.GetValue(item)) == text) return item;
-					}
+					ModelElement item = mapping.GetItemElements(shape).FirstOrDefault(i => mapping.GetItemText(i) == text);
+					if (item != null) return item;
 				}
 			}
 			throw new ArgumentException("No shape or compartment item of " + text);

@@ -218,9 +218,9 @@ namespace Microsoft.VisualStudio.TextTemplating
 
 		private static void Parse(string text, IDictionary<string, string> values)
 		{
-			foreach (System.Text.RegularExpressions.Match value in System.Text.RegularExpressions.Regex.Matches(text, @"(\w+)\s*=\s*'([^']*)'"))
+			foreach (System.Text.RegularExpressions.Match value in System.Text.RegularExpressions.Regex.Matches(text, @"(\w+)\s*=\s*(?:'(?<value>[^']*)'|(?<value>[^;\s]*))"))
 			{
-				values[value.Groups[1].Value] = value.Groups[2].Value;
+				values[value.Groups[1].Value] = value.Groups["value"].Value;
 			}
 		}
 

@@ -94,8 +94,8 @@ namespace StateMachineDesigner.Tests
 			Host host = SaveDoor("Sync_NoThread");
 			string folder = Path.GetDirectoryName(host.View.DocData.FileName);
 			string template = "<#@ template inherits=\"Microsoft.VisualStudio.TextTemplating.VSHost.ModelingTextTransformation\" #>\n<#@ output extension=\".txt\" #>\n"
-				+ "<#@ statemachine processor=\"StateMachineLanguageDirectiveProcessor\" requires=\"fileName='" + Path.GetFileName(host.View.DocData.FileName) + "'\" #>\n"
-				+ "<# foreach (BaseState state in this.StateMachine.States) { #><#= state.Name #>;<# } #>";
+				+ "<#@ statemachine processor=\"StateMachineLanguageDirectiveProcessor\" requires=\"fileName='" + Path.GetFileName(host.View.DocData.FileName) + "'\" provides=\"StateMachine=Machine\" #>\n"
+				+ "<# foreach (BaseState state in this.Machine.States) { #><#= state.Name #>;<# } #>";
 			File.WriteAllText(Path.Combine(folder, "States.tt"), template);
 			Assert.Equal("generated " + Path.Combine(folder, "States.txt"), host.Run("template " + Path.Combine(folder, "States.tt")));
 			Assert.Equal("Start;End;Closed;Opened;", File.ReadAllText(Path.Combine(folder, "States.txt")));

@@ -214,8 +214,9 @@ namespace EvtaTro.StateMachineDesigner.Designer
 					BinaryLinkShape roleShape = pel as BinaryLinkShape;
 					if (roleShape != null)
 					{
-						// Update in place rather than delete and create new links.
-						if (roleShape.ToShape != null && roleShape.ToShape.ModelElement == e.OldRolePlayer)
+						// Update in place rather than delete and create new links; the changed role
+						// picks the end, as both ends of a self-transition sit on the old state.
+						if (e.MetaRole.Id == Transition.TransitionToMetaRoleGuid && roleShape.ToShape != null && roleShape.ToShape.ModelElement == e.OldRolePlayer)
 						{
 							PresentationElementMoveableCollection collection = e.NewRolePlayer.PresentationRolePlayers;
 							// With no shape for the new state the end is cleared to null rather

@@ -57,6 +57,17 @@ namespace StateMachineDesigner.Tests
 			Assert.Same(state, connector.ToShape.ModelElement);
 			Assert.Same(LinkDecorator.DecoratorEmptyArrow, connector.DecoratorTo);
 			Assert.Equal("", connector.Decorators.Single().Text);
+
+			// Moving the source of a self-transition moves the connector's source end alone.
+			host.Run("connect \"" + state.Name + "\" \"" + state.Name + "\"");
+			TransitionConnector loop = (TransitionConnector)host.FindShape(state.Name + "->" + state.Name);
+			using (Microsoft.VisualStudio.Modeling.Transaction change = machine.Store.TransactionManager.BeginTransaction("move source"))
+			{
+				((Transition)loop.ModelElement).TransitionFrom = machine.StartState;
+				change.Commit();
+			}
+			Assert.Same(machine.StartState, loop.FromShape.ModelElement);
+			Assert.Same(state, loop.ToShape.ModelElement);
 		}
 
 		[Fact]

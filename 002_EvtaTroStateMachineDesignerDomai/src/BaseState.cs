@@ -123,44 +123,44 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 			// incremented, so numbers keep rising across machines and are never reused after
 			// deletes.
 			if (count == 0) count = base.Partition.ElementDirectory.GetElements(BaseState.MetaClassGuid).Count;
-			string RESOURCE_CLASSNAME = this.GetType().Namespace + ".DomainModel_Resource";
-			Type ResourceType = System.Reflection.Assembly.GetAssembly( this.GetType() ).GetType(RESOURCE_CLASSNAME, false);
+			string resourceClassName = this.GetType().Namespace + ".DomainModel_Resource";
+			Type resourceType = System.Reflection.Assembly.GetAssembly( this.GetType() ).GetType(resourceClassName, false);
 
-			string countString = "";
-			PropertyInfo countStringPropertyInfo;
-			if (ResourceType != null)
+			string nameFormat = "";
+			PropertyInfo nameFormatProperty;
+			if (resourceType != null)
 			{
 				// GetValue is called with a null target, so only a static NewObjectName property
 				// yields a value. An instance property found here would throw.
-				countStringPropertyInfo = ResourceType.GetProperty("NewObjectName", BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+				nameFormatProperty = resourceType.GetProperty("NewObjectName", BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 
-				if (countStringPropertyInfo != null)
-					countString = countStringPropertyInfo.GetValue(null, null) as string;
+				if (nameFormatProperty != null)
+					nameFormat = nameFormatProperty.GetValue(null, null) as string;
 			}
 
 			// The second resource lookup is tried only when the first gives no pattern or an empty
 			// one.
-			if (string.IsNullOrEmpty(countString))
+			if (string.IsNullOrEmpty(nameFormat))
 			{
 				string generatedClassName = this.GetType().Namespace + ".Properties.Resources";
 				Type generatedType = System.Reflection.Assembly.GetAssembly(this.GetType()).GetType(generatedClassName, false);
 				if (generatedType != null)
 				{
-					countStringPropertyInfo = generatedType.GetProperty("NewConceptName", BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-					if (countStringPropertyInfo != null)
-						countString = countStringPropertyInfo.GetValue(null, null) as string;
+					nameFormatProperty = generatedType.GetProperty("NewConceptName", BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+					if (nameFormatProperty != null)
+						nameFormat = nameFormatProperty.GetValue(null, null) as string;
 				}
 			}
 			// If neither resource type exposes a non-empty pattern, "{0} {1}" is the fallback, so
 			// a name is always produced.
-			if (string.IsNullOrEmpty(countString))
+			if (string.IsNullOrEmpty(nameFormat))
 			{
-				countString = "{0} {1}";
+				nameFormat = "{0} {1}";
 			}
 			// The format receives the root name as {0} and the counter as {1}, then increments the
 			// counter. With three states already present and the "{0} {1}" fallback, the first
 			// name is "State 3" and the next is "State 4".
-			return string.Format( CultureInfo.CurrentCulture, countString, rootName, count++ );
+			return string.Format( CultureInfo.CurrentCulture, nameFormat, rootName, count++ );
 		}
 		/// <summary>
 		/// Validation method for this element's outgoing transitions.
@@ -186,7 +186,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 				// more are checked.
 				if (1 < transitionsWithSameTrigger.Count)
 				{
-					List<string> arrayGuards = new List<string>(transitionsWithSameTrigger.Count);
+					List<string> guards = new List<string>(transitionsWithSameTrigger.Count);
 					// Collect guards.
 					foreach (Transition transition in transitionsWithSameTrigger)
 					{
@@ -194,12 +194,12 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 							context.LogError("Transitions with same triggers must be guarded", "NotGuardedSameTriggers", transition);
 						// Guard is added even for an unguarded transition, so the guard list
 						// always has one entry per transition in the group.
-						arrayGuards.Add(transition.Guard);
+						guards.Add(transition.Guard);
 					}
 					// Guards are collected even for transitions whose Condition is null, so the
 					// orthogonality check still runs over the whole trigger group after the
 					// unguarded error is logged.
-					if (!Validation.Artefacts.CheckOrthogonalConditions(arrayGuards, StateMachine.CodeGeneration))
+					if (!Validation.Artefacts.CheckOrthogonalConditions(guards, StateMachine.CodeGeneration))
 						context.LogError("State has transitions with same triggers and not orthogonal guards", "NotOrthogonalGuards", transitionsWithSameTrigger.ToArray());
 				}
 			}

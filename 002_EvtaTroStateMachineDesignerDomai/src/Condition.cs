@@ -145,9 +145,9 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 			{
 				// All four binding flags are given so that the property is found whether the
 				// resource class exposes it as public or internal, static or instance.
-				System.Reflection.PropertyInfo newNamePI = resourcesType.GetProperty("NewObjectName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-				if (newNamePI != null)
-					nameFormat = newNamePI.GetValue(null, null) as string;
+				System.Reflection.PropertyInfo nameProperty = resourcesType.GetProperty("NewObjectName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+				if (nameProperty != null)
+					nameFormat = nameProperty.GetValue(null, null) as string;
 			}
 			// Second source of the name format, used only when the first is absent, null or empty.
 			if(string.IsNullOrEmpty(nameFormat))
@@ -156,9 +156,9 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 				Type propertiesResourcesType = System.Reflection.Assembly.GetAssembly(GetType()).GetType(resourceProperties, false);
 				if (propertiesResourcesType != null)
 				{
-					System.Reflection.PropertyInfo newNamePI = propertiesResourcesType.GetProperty("NewConceptName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-					if (newNamePI != null)
-						nameFormat = newNamePI.GetValue(null, null) as string;
+					System.Reflection.PropertyInfo nameProperty = propertiesResourcesType.GetProperty("NewConceptName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+					if (nameProperty != null)
+						nameFormat = nameProperty.GetValue(null, null) as string;
 				}
 			}
 			if (string.IsNullOrEmpty(nameFormat))

@@ -355,8 +355,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 		{
 			get
 			{
-				IMoveableCollection _r = Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole);
-				return ((System.Collections.IList)_r)[index];
+				return ((System.Collections.IList)Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole))[index];
 			}
 			set
 			{
@@ -367,8 +366,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 				{
 					throw new InvalidCastException();
 				}
-				IMoveableCollection _r = Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole);
-				((System.Collections.IList)_r)[index] = value;
+				((System.Collections.IList)Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole))[index] = value;
 			}
 		}
 
@@ -447,14 +445,12 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 			{
 				throw new InvalidCastException();
 			}
-			IMoveableCollection _r = Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole);
-			_r.Move(rolePlayer, newPosition);
+			Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole).Move(rolePlayer, newPosition);
 		}
 
 		void IMoveableCollection.Move(int oldPosition, int newPosition)
 		{
-			IMoveableCollection _r = Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole);
-			_r.Move(oldPosition, newPosition);
+			Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole).Move(oldPosition, newPosition);
 		}
 		
 		/// <summary>
@@ -466,8 +462,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 			{
 				throw new InvalidCastException();
 			}
-			IMoveableCollection _r = Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole);
-			_r.ReplaceAt(position, rolePlayer);
+			Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole).ReplaceAt(position, rolePlayer);
 		}
 
 		#endregion

@@ -232,41 +232,41 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 			{
 				// Becomes true only when a live link to the requested State already exists, in
 				// which case no new link is made.
-				bool link = false;
+				bool alreadySet = false;
 				// These are the links where this element plays the Activities role, that is, at
 				// most one owning State.
 				System.Collections.IList links = this.GetElementLinks(StateHasActivities.ActivitiesMetaRoleGuid);
 				if (links.Count > 0)
 				{
-					System.Diagnostics.Debug.Assert(1 == links.Count); //monoplicity should be enforced on this side of the relationship
+					System.Diagnostics.Debug.Assert(1 == links.Count); //multiplicity should be enforced on this side of the relationship
 					Microsoft.VisualStudio.Modeling.MetaRoleInfo otherMetaRoleInfo = this.Partition.MetaDataDirectory.FindMetaRole(StateHasActivities.StateMetaRoleGuid);
-					foreach (Microsoft.VisualStudio.Modeling.ElementLink link1 in links)
+					foreach (Microsoft.VisualStudio.Modeling.ElementLink eachLink in links)
 					{
 						// Links already removed in the current transaction are skipped, so only a
 						// live link counts.
-						if (false == link1.IsRemoved)
+						if (false == eachLink.IsRemoved)
 						{
-							State otherEnd = link1.GetRolePlayer(otherMetaRoleInfo) as State;
+							State otherEnd = eachLink.GetRolePlayer(otherMetaRoleInfo) as State;
 							// The same State, compared by reference, keeps its link. Any other
 							// State, or a link whose other end is not a State, has its link
 							// removed.
 							if ((null != otherEnd) && object.ReferenceEquals(otherEnd, value))
 							{
-								link = true;
+								alreadySet = true;
 							}
 							else
 							{
-								link1.Remove();
+								eachLink.Remove();
 							}
 							// Only the first live link is examined.
-							break; //monoplicity should be enforced on this end of the relationship
+							break; //multiplicity should be enforced on this end of the relationship
 						}
 					}
 				}
 				
 				// Assigning null only detaches, and no link is created. Assigning a new State
 				// creates a link after the old one has been removed.
-				if(false == link && null != value)
+				if(false == alreadySet && null != value)
 				{
 					// Each role guid is paired with its player, so the order in which the array is
 					// filled does not matter to the link.
@@ -291,34 +291,34 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 			{
 				// Same detach-then-link steps as State, applied to the StatementHasStateActivities
 				// relationship.
-				bool link = false;
+				bool alreadySet = false;
 				System.Collections.IList links = this.GetElementLinks(StatementHasStateActivities.StateActivitiesMetaRoleGuid);
 				if (links.Count > 0)
 				{
-					System.Diagnostics.Debug.Assert(1 == links.Count); //monoplicity should be enforced on this side of the relationship
+					System.Diagnostics.Debug.Assert(1 == links.Count); //multiplicity should be enforced on this side of the relationship
 					Microsoft.VisualStudio.Modeling.MetaRoleInfo otherMetaRoleInfo = this.Partition.MetaDataDirectory.FindMetaRole(StatementHasStateActivities.StatementMetaRoleGuid);
-					foreach (Microsoft.VisualStudio.Modeling.ElementLink link1 in links)
+					foreach (Microsoft.VisualStudio.Modeling.ElementLink eachLink in links)
 					{
-						if (false == link1.IsRemoved)
+						if (false == eachLink.IsRemoved)
 						{
 							// A link to the same Statement, compared by reference, is kept. Any
 							// other link is removed.
-							Statement otherEnd = link1.GetRolePlayer(otherMetaRoleInfo) as Statement;
+							Statement otherEnd = eachLink.GetRolePlayer(otherMetaRoleInfo) as Statement;
 							if ((null != otherEnd) && object.ReferenceEquals(otherEnd, value))
 							{
-								link = true;
+								alreadySet = true;
 							}
 							else
 							{
-								link1.Remove();
+								eachLink.Remove();
 							}
-							break; //monoplicity should be enforced on this end of the relationship
+							break; //multiplicity should be enforced on this end of the relationship
 						}
 					}
 				}
 				
 				// Null only clears the link. A different Statement gets a fresh link.
-				if(false == link && null != value)
+				if(false == alreadySet && null != value)
 				{
 					Microsoft.VisualStudio.Modeling.RoleAssignment[] roles = new Microsoft.VisualStudio.Modeling.RoleAssignment[2];
 					roles[0] = new Microsoft.VisualStudio.Modeling.RoleAssignment(StatementHasStateActivities.StatementMetaRoleGuid, value);
@@ -345,39 +345,39 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 			// The lookup order is NewObjectName on the DomainModel_Resource type, then
 			// NewConceptName on Properties.Resources, then a fixed template. A later source is
 			// tried only when the earlier one yields null or empty.
-			string changToResource = this.GetType().Namespace+ ".DomainModel_Resource";	//ghost resource file of partial Model file
+			string resourceClassName = this.GetType().Namespace+ ".DomainModel_Resource";	//ghost resource file of partial Model file
 			// Passing false to GetType makes it return null instead of throwing when the type is
 			// not in the assembly. That lets the lookup fall through quietly.
-			Type resType = System.Reflection.Assembly.GetAssembly(this.GetType()).GetType(changToResource, false);
+			Type resourceType = System.Reflection.Assembly.GetAssembly(this.GetType()).GetType(resourceClassName, false);
 			string name = "";
-			if (resType != null)
+			if (resourceType != null)
 			{
-				System.Reflection.PropertyInfo pi = resType.GetProperty("NewObjectName",
+				System.Reflection.PropertyInfo nameProperty = resourceType.GetProperty("NewObjectName",
 								   System.Reflection.BindingFlags.Public |
 								   System.Reflection.BindingFlags.NonPublic |
 								   System.Reflection.BindingFlags.Instance |
 								   System.Reflection.BindingFlags.Static);
 				// GetValue is called with a null target, so only a static property can supply the
 				// name this way.
-				if (pi != null)
-					name =  pi.GetValue(null, new object[] { }) as string ;
+				if (nameProperty != null)
+					name =  nameProperty.GetValue(null, new object[] { }) as string ;
 			}
 
 			// Also reached when the first resource type exists but its property is missing or
 			// returns an empty string.
 			if(string.IsNullOrEmpty(name))	//not found, use the regular Resource name
 			{
-				string	resFile = this.GetType().Namespace+ ".Properties.Resources";	//regular Resource file
-				Type t = System.Reflection.Assembly.GetAssembly(this.GetType()).GetType(resFile, false);
-				if (t != null)
+				string	propertiesClassName = this.GetType().Namespace+ ".Properties.Resources";	//regular Resource file
+				Type propertiesType = System.Reflection.Assembly.GetAssembly(this.GetType()).GetType(propertiesClassName, false);
+				if (propertiesType != null)
 				{
-					System.Reflection.PropertyInfo pi = t.GetProperty("NewConceptName",
+					System.Reflection.PropertyInfo nameProperty = propertiesType.GetProperty("NewConceptName",
 									   System.Reflection.BindingFlags.Public |
 									   System.Reflection.BindingFlags.NonPublic |
 									   System.Reflection.BindingFlags.Instance |
 									   System.Reflection.BindingFlags.Static);
-					if (pi != null)
-						name =  pi.GetValue(null, new object[] { }) as string ;
+					if (nameProperty != null)
+						name =  nameProperty.GetValue(null, new object[] { }) as string ;
 				}
 			}
 			
@@ -578,7 +578,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 	}
 	#endregion
 
-	#region MoveableCollection2
+	#region StateActivityMoveableCollection
 	/// <summary>
 	/// MoveableCollection of StateActivity role players.
 	/// </summary>
@@ -706,8 +706,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 		{
 			get
 			{
-				Microsoft.VisualStudio.Modeling.IMoveableCollection coll = this.Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole);
-				return ((System.Collections.IList)coll)[index];
+				return ((System.Collections.IList)this.Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole))[index];
 			}
 			set
 			{
@@ -717,8 +716,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 				{
 					throw new InvalidCastException();
 				}
-				Microsoft.VisualStudio.Modeling.IMoveableCollection coll = this.Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole);
-				((System.Collections.IList)coll)[index] = value;
+				((System.Collections.IList)this.Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole))[index] = value;
 			}
 		}
 		

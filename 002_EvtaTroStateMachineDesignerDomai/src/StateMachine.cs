@@ -195,35 +195,35 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 		public override string GenerateName(string rootName)
 		{
 			if (count == 0) count = base.Partition.ElementDirectory.GetElements(StateMachine.MetaClassGuid).Count;
-			string RESOURCE_CLASSNAME = this.GetType().Namespace + ".DomainModel_Resource";
-			Type ResourceType = System.Reflection.Assembly.GetAssembly( this.GetType() ).GetType(RESOURCE_CLASSNAME, false);
+			string resourceClassName = this.GetType().Namespace + ".DomainModel_Resource";
+			Type resourceType = System.Reflection.Assembly.GetAssembly( this.GetType() ).GetType(resourceClassName, false);
 
-			string countString = "";
-			PropertyInfo countStringPropertyInfo;
-			if (ResourceType != null)
+			string nameFormat = "";
+			PropertyInfo nameFormatProperty;
+			if (resourceType != null)
 			{
-				countStringPropertyInfo = ResourceType.GetProperty("NewObjectName", BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+				nameFormatProperty = resourceType.GetProperty("NewObjectName", BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 
-				if (countStringPropertyInfo != null)
-					countString = countStringPropertyInfo.GetValue(null, null) as string;
+				if (nameFormatProperty != null)
+					nameFormat = nameFormatProperty.GetValue(null, null) as string;
 			}
 
-			if (string.IsNullOrEmpty(countString))
+			if (string.IsNullOrEmpty(nameFormat))
 			{
 				string generatedClassName = this.GetType().Namespace + ".Properties.Resources";
 				Type generatedType = System.Reflection.Assembly.GetAssembly(this.GetType()).GetType(generatedClassName, false);
 				if (generatedType != null)
 				{
-					countStringPropertyInfo = generatedType.GetProperty("NewConceptName", BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-					if (countStringPropertyInfo != null)
-						countString = countStringPropertyInfo.GetValue(null, null) as string;
+					nameFormatProperty = generatedType.GetProperty("NewConceptName", BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+					if (nameFormatProperty != null)
+						nameFormat = nameFormatProperty.GetValue(null, null) as string;
 				}
 			}
-			if (string.IsNullOrEmpty(countString))
+			if (string.IsNullOrEmpty(nameFormat))
 			{
-				countString = "{0} {1}";
+				nameFormat = "{0} {1}";
 			}
-			return string.Format( CultureInfo.CurrentCulture, countString, rootName, count++ );
+			return string.Format( CultureInfo.CurrentCulture, nameFormat, rootName, count++ );
 		}
 		/// <summary>
 		/// Can the specified element be added as a child of this element? This method is called when creating a child element that has been added to an element group (CreateChildElements method).

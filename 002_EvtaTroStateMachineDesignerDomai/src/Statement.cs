@@ -135,9 +135,9 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 			string nameFormat = "";
 			if (resourcesType != null)
 			{
-				System.Reflection.PropertyInfo newNamePI = resourcesType.GetProperty("NewObjectName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-				if (newNamePI != null)
-					nameFormat = newNamePI.GetValue(null, null) as string;
+				System.Reflection.PropertyInfo nameProperty = resourcesType.GetProperty("NewObjectName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+				if (nameProperty != null)
+					nameFormat = nameProperty.GetValue(null, null) as string;
 			}
 			if(string.IsNullOrEmpty(nameFormat))
 			{
@@ -145,9 +145,9 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 				Type propertiesResourcesType = System.Reflection.Assembly.GetAssembly(GetType()).GetType(resourceProperties, false);
 				if (propertiesResourcesType != null)
 				{
-					System.Reflection.PropertyInfo newNamePI = propertiesResourcesType.GetProperty("NewConceptName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-					if (newNamePI != null)
-						nameFormat = newNamePI.GetValue(null, null) as string;
+					System.Reflection.PropertyInfo nameProperty = propertiesResourcesType.GetProperty("NewConceptName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+					if (nameProperty != null)
+						nameFormat = nameProperty.GetValue(null, null) as string;
 				}
 			}
 			if (string.IsNullOrEmpty(nameFormat))

@@ -1011,7 +1011,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 			{
 				// The getter returns null when no link exists or when the counterpart is not a
 				// CodeGeneration.
-				return ((Microsoft.VisualStudio.Modeling.ModelElement)this).GetCounterpartRolePlayer(global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents.EventsMetaRoleGuid, global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents.CodeGenerationMetaRoleGuid, false) as global::EvtaTro.StateMachineDesigner.DomainModel.CodeGeneration;
+				return this.GetCounterpartRolePlayer(global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents.EventsMetaRoleGuid, global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents.CodeGenerationMetaRoleGuid, false) as global::EvtaTro.StateMachineDesigner.DomainModel.CodeGeneration;
 			}
 			set
 			{
@@ -1019,13 +1019,13 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 				// CodeGeneration. In that case no new link is created.
 				global::System.Boolean sameRolePlayer = false;
 				// Remove any existing links that don't match
-				global::System.Collections.IList existingLinks = ((global::Microsoft.VisualStudio.Modeling.ModelElement)(this)).GetElementLinks(global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents.EventsMetaRoleGuid);
+				global::System.Collections.IList existingLinks = this.GetElementLinks(global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents.EventsMetaRoleGuid);
 				// An event is expected to have at most one CodeGenerationHasEvents link. The
 				// assert checks this in debug builds only.
 				if (existingLinks.Count > 0)
 				{
 					global::System.Diagnostics.Debug.Assert(existingLinks.Count == 1);
-					global::Microsoft.VisualStudio.Modeling.MetaRoleInfo remainingRole = ((global::Microsoft.VisualStudio.Modeling.ModelElement)(this)).Partition.MetaDataDirectory.FindMetaRole(global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents.CodeGenerationMetaRoleGuid);
+					global::Microsoft.VisualStudio.Modeling.MetaRoleInfo remainingRole = this.Partition.MetaDataDirectory.FindMetaRole(global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents.CodeGenerationMetaRoleGuid);
 					foreach (global::Microsoft.VisualStudio.Modeling.ElementLink existingLink in existingLinks)
 					{
 						// Links already removed in the current transaction are skipped. Only the
@@ -1059,7 +1059,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 					global::Microsoft.VisualStudio.Modeling.RoleAssignment[] roleAssignments = new global::Microsoft.VisualStudio.Modeling.RoleAssignment[2];
 					roleAssignments[0] = new global::Microsoft.VisualStudio.Modeling.RoleAssignment(global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents.CodeGenerationMetaRoleGuid, value);
 					roleAssignments[1] = new global::Microsoft.VisualStudio.Modeling.RoleAssignment(global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents.EventsMetaRoleGuid, this);
-					((global::Microsoft.VisualStudio.Modeling.ModelElement)this).Partition.ElementFactory.CreateElementLink(typeof(global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents), roleAssignments);
+					this.Partition.ElementFactory.CreateElementLink(typeof(global::EvtaTro.StateMachineDesigner.DomainModel.CodeGenerationHasEvents), roleAssignments);
 				}
 			}
 		}

@@ -207,23 +207,23 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
         }
 
         /// <summary>
-        /// Gets the activity by type yet.
+        /// Gets the activity of the given type.
         /// </summary>
         /// <param name="type">The type.</param>
         public string GetActivity(StateActivityType type)
         {
             // Returns the first activity of the given type; if a State holds none of that type an
             // IndexOutOfRangeException is thrown rather than returning null.
-            foreach (StateActivity i in Activities)
+            foreach (StateActivity stateActivity in Activities)
             {
-                if (type == i.Type)
-                    return i.Activity;
+                if (type == stateActivity.Type)
+                    return stateActivity.Activity;
             }
             throw new IndexOutOfRangeException("State hasn't activity with such type!");
         }
 
         /// <summary>
-        /// Sets the activity by type yet.
+        /// Sets the activity of the given type.
         /// </summary>
         /// <param name="activity">The activity.</param>
         /// <param name="type">The type.</param>
@@ -231,11 +231,11 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
         {
             // Only the first activity of the given type is changed; with no activity of that type
             // an IndexOutOfRangeException is thrown and nothing is set.
-            foreach (StateActivity i in Activities)
+            foreach (StateActivity stateActivity in Activities)
             {
-                if (type == i.Type)
+                if (type == stateActivity.Type)
                 {
-                    i.Activity = activity;
+                    stateActivity.Activity = activity;
                     return;
                 }
             }

@@ -185,8 +185,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
             {
                 // Reading needs no type check because only BaseState values are let in by the
                 // setter, Add and Insert of this class.
-                IMoveableCollection ownerCollection = Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole);
-                return (ownerCollection as System.Collections.IList)[index];
+                return ((System.Collections.IList)Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole))[index];
             }
             set
             {
@@ -194,8 +193,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
                 // throw InvalidCastException rather than reaching the underlying list.
                 if (value is BaseState || (value != null && value.GetType().IsSubclassOf(typeof(BaseState))))
                 {
-                    IMoveableCollection ownerCollection = Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole);
-                    (ownerCollection as System.Collections.IList)[index] = value;
+                    ((System.Collections.IList)Counterpart.GetMoveableRolePlayers(SourceRole, TargetRole))[index] = value;
                 }
                 else
                 {

@@ -455,8 +455,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 		{
 			get
 			{
-				IMoveableCollection links = Counterpart.GetMoveableRolePlayers(this.SourceRole, this.TargetRole);
-				return ((System.Collections.IList)links)[index];
+				return ((System.Collections.IList)Counterpart.GetMoveableRolePlayers(this.SourceRole, this.TargetRole))[index];
 			}
 			set
 			{
@@ -467,8 +466,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 				{
 					throw new System.InvalidCastException();
 				}
-				IMoveableCollection links = Counterpart.GetMoveableRolePlayers(this.SourceRole, this.TargetRole);
-				((System.Collections.IList)links)[index] = value;
+				((System.Collections.IList)Counterpart.GetMoveableRolePlayers(this.SourceRole, this.TargetRole))[index] = value;
 			}
 		}
 		/// <summary>

@@ -173,8 +173,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 		{
 			get
 			{
-				Microsoft.VisualStudio.Modeling.IMoveableCollection list = this.Counterpart.GetMoveableRolePlayers(this.SourceRole, this.TargetRole);
-				return ((System.Collections.IList)list)[index];
+				return ((System.Collections.IList)this.Counterpart.GetMoveableRolePlayers(this.SourceRole, this.TargetRole))[index];
 			}
 			set
 			{
@@ -182,8 +181,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 				// with InvalidCastException rather than an argument exception. The same rule
 				// guards Add, Contains, IndexOf, Insert, Remove, Move and ReplaceAt.
 				if (value == null || (value.GetType() != typeof(global::EvtaTro.StateMachineDesigner.DomainModel.Event) && !value.GetType().IsSubclassOf(typeof(global::EvtaTro.StateMachineDesigner.DomainModel.Event)))) throw new System.InvalidCastException();
-				Microsoft.VisualStudio.Modeling.IMoveableCollection list = this.Counterpart.GetMoveableRolePlayers(this.SourceRole, this.TargetRole);
-				((System.Collections.IList)list)[index] = value;
+				((System.Collections.IList)this.Counterpart.GetMoveableRolePlayers(this.SourceRole, this.TargetRole))[index] = value;
 			}
 		}
 

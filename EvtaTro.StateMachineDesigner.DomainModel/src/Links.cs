@@ -98,8 +98,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 		{
 			get
 			{
-				IMoveableCollection list = Counterpart.GetMoveableRolePlayers( SourceRole, TargetRole );
-				return list[index];
+				return Counterpart.GetMoveableRolePlayers( SourceRole, TargetRole )[index];
 			}
 			set
 			{
@@ -110,8 +109,7 @@ namespace EvtaTro.StateMachineDesigner.DomainModel
 				{
 					throw new System.InvalidCastException();
 				}
-				IMoveableCollection list = Counterpart.GetMoveableRolePlayers( SourceRole, TargetRole );
-				list[index] = value;
+				Counterpart.GetMoveableRolePlayers( SourceRole, TargetRole )[index] = value;
 			}
 		}
 		int System.Collections.IList.Add( object value )

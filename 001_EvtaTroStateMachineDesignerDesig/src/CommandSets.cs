@@ -28,7 +28,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
             base.GetMenuCommands(commandList);
 
             // Add your menus here
-            MenuCommand menuCommand = new CommandContextBoundMenuCommand(ServiceProvider, new EventHandler(OnMenuViewModelExplorer), new CommandID(GuidList.guidStateMachineLanguageCmdSet, 256), GuidList.guidEditorFactory);
+            MenuCommand menuCommand = new CommandContextBoundMenuCommand(ServiceProvider, new EventHandler(OnMenuViewModelExplorer), new CommandID(GuidList.guidStateMachineLanguageCmdSet, (int)PackageCommandIdList.cmdIdViewExplorer), GuidList.guidEditorFactory);
             commandList.Add(menuCommand);
             menuCommand = new DynamicStatusMenuCommand(new EventHandler(OnStatusValidate), new EventHandler(OnMenuValidate), CommonModelingCommands.ValidateModel);
             commandList.Add(menuCommand);
@@ -134,13 +134,13 @@ namespace EvtaTro.StateMachineDesigner.Designer
 
 
             // Add your menus here
-            MenuCommand menuCommand = new DynamicStatusMenuCommand(new EventHandler(OnDiagramSelectionMenuStatus), new EventHandler(OnShowHideGridMenuClick), new CommandID(GuidList.guidStateMachineLanguageCmdSet, 257));
+            MenuCommand menuCommand = new DynamicStatusMenuCommand(new EventHandler(OnDiagramSelectionMenuStatus), new EventHandler(OnShowHideGridMenuClick), new CommandID(GuidList.guidStateMachineLanguageCmdSet, (int)PackageCommandIdList.cmdIdShowHideGridCommand));
             commandList.Add(menuCommand);
-            menuCommand = new DynamicStatusMenuCommand(new EventHandler(OnDiagramSelectionMenuStatus), new EventHandler(OnExportDiagramAsImageMenuClick), new CommandID(GuidList.guidStateMachineLanguageCmdSet, 258));
+            menuCommand = new DynamicStatusMenuCommand(new EventHandler(OnDiagramSelectionMenuStatus), new EventHandler(OnExportDiagramAsImageMenuClick), new CommandID(GuidList.guidStateMachineLanguageCmdSet, (int)PackageCommandIdList.cmdIdExportDiagramAsImageCommand));
             commandList.Add(menuCommand);
-            menuCommand = new DynamicStatusMenuCommand(new EventHandler(OnConnectorsSelectionMenuStatus), new EventHandler(OnFlipConnectorTextMenuClick), new CommandID(GuidList.guidStateMachineLanguageCmdSet, 259));
+            menuCommand = new DynamicStatusMenuCommand(new EventHandler(OnConnectorsSelectionMenuStatus), new EventHandler(OnFlipConnectorTextMenuClick), new CommandID(GuidList.guidStateMachineLanguageCmdSet, (int)PackageCommandIdList.cmdIdFlipConnectorTextCommand));
             commandList.Add(menuCommand);
-            menuCommand = new DynamicStatusMenuCommand(new EventHandler(OnCodeGenerationSelectionMenuStatus), new EventHandler(OnPurgeCodeGenerationMenuClick), new CommandID(GuidList.guidStateMachineLanguageCmdSet, 260));
+            menuCommand = new DynamicStatusMenuCommand(new EventHandler(OnCodeGenerationSelectionMenuStatus), new EventHandler(OnPurgeCodeGenerationMenuClick), new CommandID(GuidList.guidStateMachineLanguageCmdSet, (int)PackageCommandIdList.cmdIdPurgeCodeGenerationCommand));
             commandList.Add(menuCommand);
         }
 

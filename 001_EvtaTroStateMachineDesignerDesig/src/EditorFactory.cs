@@ -19,7 +19,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
     /// This fixed GUID identifies the editor factory to the shell; changing it breaks existing
     /// registrations.
     /// </summary>
-    [Guid("9db02a88-5aae-4d68-8405-e80d2134a4ed")]
+    [Guid(GuidList.guidEditorFactoryString)]
     [CLSCompliant(false)]
     public class EditorFactory : ModelingEditorFactory
     {

@@ -50,11 +50,11 @@ namespace EvtaTro.StateMachineDesigner.Designer
 		{
 			get
 			{
-				// Built once; 256 is the context menu ID within the menu command group.
+				// Built once, from the context menu ID within the menu command group.
 				if(contextMenuId == null)
 				{
 					// Initialize a command ID.
-					contextMenuId = new CommandID(GuidList.guidStateMachineLanguageMenu, 256);
+					contextMenuId = new CommandID(GuidList.guidStateMachineLanguageMenu, PackageMenuIdList.menuIdContext);
 				}
 				return contextMenuId;
 			}

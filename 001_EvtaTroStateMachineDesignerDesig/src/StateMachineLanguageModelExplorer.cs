@@ -9,7 +9,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
 	/// Model explorer tool window. An instance of this is created through the package and is consumed by the IDE.
 	/// </summary>
 	[CLSCompliant(false)]
-	[Guid("5e509994-1ba6-4e5b-acba-95faa1fd7ace")]
+	[Guid(GuidList.guidModelExplorerToolWindowString)]
 	public sealed class StateMachineLanguageModelExplorer : ModelExplorerToolWindow
 	{ 
 		public StateMachineLanguageModelExplorer(IServiceProvider serviceProvider)

@@ -22,14 +22,14 @@ namespace EvtaTro.StateMachineDesigner.Designer
 	/// templating directive processor.
 	/// </summary>
 	[System.CLSCompliant(false), ComVisible(true)]
-	[Guid("e390a90f-9de6-4749-99fb-bbefdfa5e355")]
+	[Guid(GuidList.guidStateMachineLanguagePkgString)]
 	[PackageRegistration(UseManagedResourcesOnly = true, RegisterUsing = RegistrationMethod.CodeBase)]
 	[DefaultRegistryRoot("Software\\Microsoft\\VisualStudio\\8.0")]
 	[ProvideMenuResource(1000, 5)]
 	[ProvideEditorExtension(typeof(EditorFactory), ".statemachine", 32)]
 	[ProvideEditorFactory(typeof(EditorFactory), 106, TrustLevel = __VSEDITORTRUSTLEVEL.ETL_AlwaysTrusted)]
 	[ProvideToolWindow(typeof(StateMachineLanguageModelExplorer), MultiInstances = false, Orientation = ToolWindowOrientation.Right, Style = VsDockStyle.Tabbed, Window = "{3AE79031-E1BC-11D0-8F78-00A0C9110057}")]
-	[ProvideToolWindowVisibility(typeof(StateMachineLanguageModelExplorer), "9db02a88-5aae-4d68-8405-e80d2134a4ed")]
+	[ProvideToolWindowVisibility(typeof(StateMachineLanguageModelExplorer), GuidList.guidEditorFactoryString)]
     [ProvideToolboxItems(1)]
 	[RegisterAdditionalEditorExtension("{8B382828-6202-11d1-8870-0000F87579D2}", ".ReportTemplate", 40)]
 	[ProvideDirectiveProcessor(typeof(StateMachineLanguageDirectiveProcessor), "StateMachineLanguageDirectiveProcessor", "A directive processor that provides access to StateMachineLanguage files")]

@@ -13,7 +13,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
 	/// </summary>
 	public sealed class TreeContainer : ModelExplorerTreeContainer
 	{
-        IServiceProvider sp;
+        IServiceProvider serviceProvider;
 
 		#region Constructors
 		/// <summary>
@@ -22,7 +22,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
 		/// <param name="serviceProvider">A service provider that will be used for ModelBrowser initialization</param>
 		public TreeContainer(IServiceProvider serviceProvider) : base(serviceProvider)
 		{
-            this.sp = serviceProvider;
+            this.serviceProvider = serviceProvider;
 		}
 		#endregion
 
@@ -34,7 +34,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
 		{
 			// The service provider kept from the constructor is passed to the visitor together
 			// with the browser.
-			return new ExplorerElementVisitor(ObjectModelBrowser, sp);
+			return new ExplorerElementVisitor(ObjectModelBrowser, serviceProvider);
 		}
 		#endregion
 
@@ -47,8 +47,8 @@ namespace EvtaTro.StateMachineDesigner.Designer
 		{
 			get
 			{
-				// The context menu is looked up as command id 512 in the state machine menu group.
-				return new CommandID(GuidList.guidStateMachineLanguageMenu, 512);
+				// The context menu is looked up by the explorer menu id in the state machine menu group.
+				return new CommandID(GuidList.guidStateMachineLanguageMenu, PackageMenuIdList.menuIdExplorer);
 			}
 		}
         #endregion      

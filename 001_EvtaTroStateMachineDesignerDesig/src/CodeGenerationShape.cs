@@ -61,13 +61,13 @@ namespace EvtaTro.StateMachineDesigner.Designer
 			// Creating the domain element below writes to the store, so the caller must already
 			// have a transaction open.
 			System.Diagnostics.Debug.Assert(this.Store.TransactionManager.InTransaction, "Must be in transaction");
-			global::EvtaTro.StateMachineDesigner.DomainModel.CodeGeneration ce = global::EvtaTro.StateMachineDesigner.DomainModel.CodeGeneration.CreateCodeGeneration(this.Store);
+			global::EvtaTro.StateMachineDesigner.DomainModel.CodeGeneration element = global::EvtaTro.StateMachineDesigner.DomainModel.CodeGeneration.CreateCodeGeneration(this.Store);
 			// When creation yields null, null is returned and the toolbox item carries no
 			// prototype.
-			if (ce != null)
+			if (element != null)
 			{
-				group.AddGraph(ce);
-				prototype = group.CreatePrototype(ce);
+				group.AddGraph(element);
+				prototype = group.CreatePrototype(element);
 			}
 			return prototype;
 		}

@@ -62,12 +62,12 @@ namespace EvtaTro.StateMachineDesigner.Designer
 			// Creating the FinalState writes to the store, so the caller must hold an open
 			// transaction.
 			System.Diagnostics.Debug.Assert(this.Store.TransactionManager.InTransaction, "Must be in transaction");
-			global::EvtaTro.StateMachineDesigner.DomainModel.FinalState ce = global::EvtaTro.StateMachineDesigner.DomainModel.FinalState.CreateFinalState(this.Store);
+			global::EvtaTro.StateMachineDesigner.DomainModel.FinalState element = global::EvtaTro.StateMachineDesigner.DomainModel.FinalState.CreateFinalState(this.Store);
 			// When creation yields null the method returns null and the tool carries no element.
-			if (ce != null)
+			if (element != null)
 			{
-				group.AddGraph(ce);
-				prototype = group.CreatePrototype(ce);
+				group.AddGraph(element);
+				prototype = group.CreatePrototype(element);
 			}
 			return prototype;
 		}

@@ -49,7 +49,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
 				{
 					accessLoc = notationLoc.Substring(0, leftParenIndex); // ignoring ")" last character
 					// The length leaves out both parentheses: for "Open()" it is 6 - 4 - 2 = 0.
-					parametersLoc = notationLoc.Substring(leftParenIndex + 1, notationLoc.Length - leftParenIndex - 2); // igonoring "(" and ")" brackets
+					parametersLoc = notationLoc.Substring(leftParenIndex + 1, notationLoc.Length - leftParenIndex - 2); // ignoring "(" and ")" brackets
 				}
 
 				int spaceCharIndex = accessLoc.IndexOf(" ");

@@ -176,12 +176,12 @@ namespace EvtaTro.StateMachineDesigner.Designer
 			if (link != null)
 			{
 				// Only call fixup if the diagram is present
-				IList diagramInssts = link.Store.ElementDirectory.GetElements(StateMachine.MetaClassGuid);
+				IList stateMachines = link.Store.ElementDirectory.GetElements(StateMachine.MetaClassGuid);
 				// Fixup runs only when the store holds exactly one StateMachine; with none or
 				// several there is no single diagram root to attach the connector to.
-				if (diagramInssts.Count == 1)
+				if (stateMachines.Count == 1)
 				{
-					StateMachine rootModelInst = diagramInssts[0] as StateMachine;
+					StateMachine rootModelInst = stateMachines[0] as StateMachine;
 					if (rootModelInst != null)
 					{
 						Microsoft.VisualStudio.Modeling.Diagrams.Diagram.FixUpDiagram(rootModelInst, link);

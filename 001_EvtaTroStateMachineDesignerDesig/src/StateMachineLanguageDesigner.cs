@@ -729,19 +729,19 @@ namespace EvtaTro.StateMachineDesigner.Designer
 		/// Mouse action for creating TransitionConnector between two shapes
 		/// </summary>
 		[NonSerialized]
-		private TransitionConnectorConnectAction transitionconnectorConnectAction = null;
+		private TransitionConnectorConnectAction transitionConnectorConnectAction = null;
 		private TransitionConnectorConnectAction TransitionConnectorConnectAction
 		{
 			get
 			{
 				// Built once per diagram and not serialized; the deactivation handler lets the
 				// base class tidy up after a connection ends.
-				if (transitionconnectorConnectAction == null)
+				if (transitionConnectorConnectAction == null)
 				{
-					transitionconnectorConnectAction = new TransitionConnectorConnectAction(this, true);
-					transitionconnectorConnectAction.MouseActionDeactivated += base.OnConnectActionDeactivated;
+					transitionConnectorConnectAction = new TransitionConnectorConnectAction(this, true);
+					transitionConnectorConnectAction.MouseActionDeactivated += base.OnConnectActionDeactivated;
 				}
-				return transitionconnectorConnectAction;
+				return transitionConnectorConnectAction;
 			}
 		}
 	#endregion

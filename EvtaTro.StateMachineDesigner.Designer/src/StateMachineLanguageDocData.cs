@@ -129,9 +129,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
         protected override ModelElement CreateDefaultDiagramMappedElement()
         {
             // "New" - Create a default mapped element is one the user did not open a designer file - they just opened the diagram.
-            EvtaTro.StateMachineDesigner.DomainModel.StateMachine stateMachine = EvtaTro.StateMachineDesigner.DomainModel.StateMachine.CreateStateMachine(Store);
-
-            return stateMachine;
+            return EvtaTro.StateMachineDesigner.DomainModel.StateMachine.CreateStateMachine(Store);
         }
 
         /// <summary>

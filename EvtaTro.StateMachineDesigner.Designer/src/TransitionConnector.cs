@@ -195,7 +195,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
 	[RuleOn(typeof(global::EvtaTro.StateMachineDesigner.DomainModel.Transition), FireTime= TimeToFire.TopLevelCommit)]
 	public sealed class DomainModelTransitionChangeRule : ChangeRule
 	{
-		#region Customize Shape Behavior
+		#region ElementAttributeChanged
 		    /// <summary>
 		    /// Runs once per changed attribute at top-level commit. It reaches through
 		    /// TransitionFrom.StateMachine.CodeGeneration, so each of those must be non-null when

@@ -127,14 +127,14 @@ namespace EvtaTro.StateMachineDesigner.Designer
             }
         }
 
-        private const string AgKModelingNamespace = "Microsoft.VisualStudio.Modeling";
+        private const string ModelingNamespace = "Microsoft.VisualStudio.Modeling";
         private const string StateMachineDomainModel = "EvtaTro.StateMachineDesigner.DomainModel.StateMachineLanguage";
         private const string StateMachineDomainModelNamespace = "EvtaTro.StateMachineDesigner.DomainModel";
         private const string StateMachineDesignerNamespace = "EvtaTro.StateMachineDesigner.Designer";
         private const string StateMachineLanguageDesigner = "EvtaTro.StateMachineDesigner.Designer.StateMachineLanguageDesigner";
-        private const string AgKModelingDiagramsNamespace =
+        private const string ModelingDiagramsModel =
             "Microsoft.VisualStudio.Modeling.Diagrams.CoreDesignSurface";
-        private const string AgKModelingUtilitiesModel =
+        private const string ModelingUtilitiesModel =
             "Microsoft.VisualStudio.Modeling.Utilities.UtilitiesModel";
         private const string CodeDomCompilerNamespace = "System.CodeDom.Compiler";
 
@@ -149,8 +149,8 @@ namespace EvtaTro.StateMachineDesigner.Designer
                     // loader's deserialization depends on these models being registered in the
                     // store.
                     string[] domainModels = new string[] {
-                        AgKModelingDiagramsNamespace,
-                        AgKModelingUtilitiesModel,
+                        ModelingDiagramsModel,
+                        ModelingUtilitiesModel,
                         StateMachineLanguageDesigner,
                         StateMachineDomainModel
                     };
@@ -247,7 +247,7 @@ namespace EvtaTro.StateMachineDesigner.Designer
             // Base imports are kept and extended so the generated class still compiles with the
             // host's defaults.
             List<string> imports = new List<string>(base.GetImportsForProcessingRun());
-            imports.Add(AgKModelingNamespace);
+            imports.Add(ModelingNamespace);
             imports.Add(CodeDomCompilerNamespace);
             imports.Add(StateMachineDesignerNamespace);
             imports.Add(StateMachineDomainModelNamespace);
